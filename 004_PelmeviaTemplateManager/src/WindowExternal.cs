@@ -1,0 +1,67 @@
+using System.Data.SqlClient;
+using System.Windows.Forms;
+using System.Diagnostics;
+
+namespace Pelmevia.TemplateManager
+{
+    [System.Runtime.InteropServices.ComVisibleAttribute(true)]
+    public class WindowExternal
+    {
+        private MainForm m_form;
+        public WindowExternal(MainForm mform)
+        {
+            m_form = mform;
+        }
+
+        public void OnNewApp()
+        {
+            if (m_form != null)
+            {
+                OnGoWeb("http://www.vendor.example/auto_updates/db_tracker_update.asp");
+            }
+        }
+
+        public void OnNewDB()
+        {
+            if (m_form != null)
+            {
+                m_form.DownloadFullUrlPath("http://dl.vendor.example/files/NDDFInstallV2.exe", "/auto", true);
+            }
+        }
+
+        public void OnNewTemplates()
+        {
+            if (m_form != null)
+            {
+                OnGoWeb("http://www.vendor.example/auto_updates/db_tracker_update.asp");
+            }
+        }
+
+        public void OnBackup()
+        {
+            DialogBackup di = new DialogBackup(DialogBackup.DialogType.Backup);
+            di.ShowDialog();
+            Members.UpdateGlobalsLastUserBackup();
+        }
+
+        public void OnApprove()
+        {
+            PrintHistory ph = new PrintHistory(PrintHistory.eShow.Approvals);
+            ph.ShowDialog();
+        }
+
+        public void OnGoWeb(string s)
+        {
+            if (s == "" || s == null)
+            {
+                s = "http://www.vendor.example";
+            }
+            Process.Start("IExplore", s);
+        }
+
+        public void OnRunApp(string sApp, string args)
+        {
+            Process.Start(sApp, args);
+        }
+    }
+}
