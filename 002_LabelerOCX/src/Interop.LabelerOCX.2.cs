@@ -172,9 +172,89 @@ namespace LabelerOCX
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809483)]
         bool DestroyGlobals();
+        [DispId(1745027158)]
+        short ShowPreview
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027158)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027158)]
+            [param: In()]
+            set;
+        }
+        [DispId(-515)]
+        int hwnd
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(-515)]
+            get;
+        }
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809533)]
         void SetControlHwnd();
+        [DispId(1745027218)]
+        short CopiesToPrint
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027218)]
+            [param: In()]
+            set;
+        }
+        [DispId(1745027217)]
+        string Filter1
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027217)]
+            [param: In()]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        [DispId(1745027216)]
+        string Filter3
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027216)]
+            [param: In()]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        [DispId(1745027215)]
+        string Sort2
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027215)]
+            [param: In()]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        [DispId(1745027214)]
+        string Sort3
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027214)]
+            [param: In()]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        [DispId(1745027213)]
+        string Sort1
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027213)]
+            [param: In()]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        [DispId(1745027212)]
+        string Filter2
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1745027212)]
+            [param: In()]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.I2)]
         [DispId(1610809534)]

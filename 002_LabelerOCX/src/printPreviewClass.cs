@@ -20,7 +20,7 @@ namespace LabelerOCX
     /// names __printPreview as the event source, and the double null ends that list of names.
     /// </summary>
     [ComImport, Guid("671F3F5C-F69F-41C6-A69E-8B4851AE0FA0"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("LabelerOCX.__printPreview\0\0"), TypeLibType((short) 0x20)]
-    public class printPreviewClass : _printPreview, printPreview, __printPreview_Event
+    public partial class printPreviewClass : _printPreview, printPreview, __printPreview_Event
     {
         /// <summary>
         /// Every member is extern with MethodCodeType.Runtime, so no managed body exists to edit.

@@ -11,7 +11,7 @@ namespace Pelmevia.Resources
 	/// <summary>
 	/// Summary description for ResourceStrings.
 	/// </summary>
-	internal class WtLanguageStrings
+	public partial class WtLanguageStrings
 	{
         /// <summary>
         /// An empty constructor; nothing reads instance state, since every member is a compile-time

@@ -20,7 +20,7 @@ namespace Pelmevia.Resources
     ///         " extension) from your computer. BE SURE YOU HAVE CURRENT BACK UP OF YOUR DATA.";
     /// </code>
     /// </example>
-    public class WtLanguageStrings
+    public partial class WtLanguageStrings
     {
         /// <summary>
         /// Member Description
