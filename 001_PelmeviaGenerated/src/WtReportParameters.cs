@@ -27,6 +27,34 @@ namespace Pelmevia.Generated
 
 		#endregion
 
+		#region Parameter Types
+
+		/// <summary>
+		/// The kinds of report parameter, as stored in report_parameters.parameter_database. The
+		/// report dialog switches on them to show the matching input and to pass its value. 18 is
+		/// taken by the dialog's own date-range type, so no member may have that value.
+		/// </summary>
+		public enum ParameterTypes
+		{
+			Period = 1,
+			Employee = 2,
+			NDC = 3,
+			EndingDate = 4,
+			FromDate = 5,
+			ToDate = 6,
+			Weeks = 7,
+			Month = 8,
+			WeeksSelect = 9,
+			WeekStarts = 10,
+			WeekEnds = 11,
+			Percentage = 12,
+			Department = 13,
+			Group = 14,
+			AbsenceCode = 15
+		}
+
+		#endregion
+
 		#region Constructors
 
 		/// <summary>
