@@ -39,11 +39,28 @@ namespace AxLabelerOCX {
         private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
         
         /// <summary>
-        /// Hands the class id to AxHost, which creates and sites the COM object; nothing else is
-        /// set up here.
+        /// Hands the class id to AxHost, which creates and sites the COM object. Off Windows there
+        /// is no COM and AxHost never creates it; there the stand-in of stubs/LabelerOCX, found by
+        /// name so that this library needs no reference to it, plays the control and calls the
+        /// multicaster.
         /// </summary>
         public AxprintPreview() : 
                 base("671f3f5c-f69f-41c6-a69e-8b4851ae0fa0") {
+            System.Type standIn = ((System.Environment.OSVersion.Platform != System.PlatformID.Win32NT) ? System.Type.GetType("LabelerOCX.PrintPreviewStandIn, LabelerOCXStandIn") : null);
+            if ((standIn != null)) {
+                this.eventMulticaster = new AxprintPreviewEventMulticaster(this);
+                this.ocx = ((LabelerOCX._printPreview)(System.Activator.CreateInstance(standIn, this, this.eventMulticaster)));
+            }
+        }
+        
+        /// <summary>
+        /// Mono's AxHost throws instead of making a window. The stand-in draws nothing, so while it
+        /// plays the control the host stays without one.
+        /// </summary>
+        protected override void CreateHandle() {
+            if (((this.ocx == null) || System.Runtime.InteropServices.Marshal.IsComObject(this.ocx))) {
+                base.CreateHandle();
+            }
         }
         
         /// <summary>
