@@ -7,16 +7,9 @@ using Pelmevia.DataAccess.CommonDataAccess;
 using Pelmevia.Generated;
 using Pelmevia.DataAccess;
 using Pelmevia.Utility;
-using Pelmevia.Utility.PelmeviaMembers;
-using Pelmevia.Utility.PelmeviaWindows;
 using Pelmevia.Resources;
 using Pelmevia.PelmeviaReportViewer;
-using Utility;
-using WtControls;
 using WtListGrid;
-using LTMResources;
-using PelmeviaWebUpdate;
-using Pelmevia.Utility.CommonEncryption;
 using Pelmevia.WtListGridHelper;
 
 namespace Pelmevia.TemplateManager

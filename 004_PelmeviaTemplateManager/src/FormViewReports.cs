@@ -18,16 +18,9 @@ using Pelmevia.DataAccess.CommonDataAccess;
 using Pelmevia.Generated;
 using Pelmevia.DataAccess;
 using Pelmevia.Utility;
-using Pelmevia.Utility.PelmeviaMembers;
-using Pelmevia.Utility.PelmeviaWindows;
 using Pelmevia.Resources;
 using Pelmevia.PelmeviaReportViewer;
-using Utility;
-using WtControls;
 using WtListGrid;
-using LTMResources;
-using PelmeviaWebUpdate;
-using Pelmevia.Utility.CommonEncryption;
 using Pelmevia.WtListGridHelper;
 
 namespace Pelmevia.TemplateManager
@@ -482,7 +475,7 @@ namespace Pelmevia.TemplateManager
 		}
 
         /// <summary>
-        /// Returns the folder containing the executable with a trailing backslash and "Reports\"
+        /// Returns the folder containing the executable with a trailing separator and "Reports\"
         /// appended. An exception is logged and leaves whatever path was built so far, possibly the
         /// empty string.
         /// </summary>
@@ -492,9 +485,9 @@ namespace Pelmevia.TemplateManager
 
             try
             {
-                szReportsPath = Application.ExecutablePath.Substring( 0, Application.ExecutablePath.LastIndexOf( "\\" ) );
+                szReportsPath = Application.ExecutablePath.Substring( 0, Application.ExecutablePath.LastIndexOf( Path.DirectorySeparatorChar ) );
 
-                int nLastIndex = Application.ExecutablePath.LastIndexOf( '\\' );
+                int nLastIndex = Application.ExecutablePath.LastIndexOf( Path.DirectorySeparatorChar );
                 if ( nLastIndex != -1 )
                 {
                     szReportsPath = Application.ExecutablePath.Substring( 0, nLastIndex + 1 );
@@ -890,7 +883,8 @@ namespace Pelmevia.TemplateManager
 		}
 
         /// <summary>
-        /// Finds the Sunday-to-Saturday week that contains the picked date. For example, a
+        /// Finds the Sunday-to-Saturday week that contains the picked date and shows its first and
+        /// last day in the week text boxes PassInParameters reads. For example, a
         /// Wednesday gives a start three days earlier and an end three days later, and a Sunday
         /// gives itself through six days later.
         /// </summary>
@@ -930,6 +924,8 @@ namespace Pelmevia.TemplateManager
                    dtEnds = dtEnds.AddDays(3);          
                    break;
             }
+            this.txtWeekStarts.Text = dtStart.ToShortDateString();
+            this.txtWeekEnds.Text = dtEnds.ToShortDateString();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

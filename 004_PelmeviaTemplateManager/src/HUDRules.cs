@@ -46,7 +46,9 @@ namespace Pelmevia.TemplateManager
         {
             Exclamation = (int) HUDPriorities.RedAlert,
             Optional = (int) HUDPriorities.Optional,
-            Informational = (int) HUDPriorities.InfoAction
+            Informational = (int) HUDPriorities.InfoAction,
+            Info = Informational,
+            Verified = Informational
         };
 
         /// <summary>

@@ -7,9 +7,7 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.Security.AccessControl;
 using PelmeviaVersion;
-using AxSHDocVw;
 
-using Pelmevia.Udi;
 using Pelmevia.DataAccess;
 using Pelmevia.Generated;
 using Pelmevia.Security;
@@ -583,6 +581,7 @@ namespace Pelmevia.TemplateManager
 				if(bExitApplication)
 				{
 					this.Close();
+					return;
 				}
 
 				//
@@ -628,7 +627,7 @@ namespace Pelmevia.TemplateManager
 					int nIndex = sLogPath.IndexOf("PelmeviaLabeler db Tracker",0);
 					if(nIndex>0)
 					{
-						sLogPath = sLogPath.Substring(0,nIndex+23);
+						sLogPath = sLogPath.Substring(0,nIndex+27);
 					}
 
 					if (!Directory.Exists(sLogPath))
@@ -676,6 +675,7 @@ namespace Pelmevia.TemplateManager
 				{
 					MessageBox.Show(@"Error initalizing the logger: " + ex.Message, @"Startup Error");
 					Application.Exit();	
+					return;
 				}
 
 
@@ -702,6 +702,7 @@ namespace Pelmevia.TemplateManager
 					PelmeviaLogger.Log(WtLogLevel.fatal, "Error setting up global variables: " + ex.Message);
 					MessageBox.Show(@"Error setting up global variables: " + ex.Message, @"Fatal Error");
 					Application.Exit();
+					return;
 				}
 
 				PelmeviaLogger.Log(WtLogLevel.info, "* InitializedRegistry");
@@ -724,6 +725,7 @@ namespace Pelmevia.TemplateManager
 						MessageBox.Show(@"No valid license provided, application will exit.", @"Licensing error", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
 						PelmeviaLogger.Log(WtLogLevel.fatal, "Licensing error.");
 						Application.Exit();	
+						return;
 					}
 				}
 				catch(Exception ex)
@@ -731,6 +733,7 @@ namespace Pelmevia.TemplateManager
 					PelmeviaLogger.Log(WtLogLevel.fatal, "Exception checking Licensing: " + ex.Message);
 					MessageBox.Show(@"Exception checking Licensing: " + ex.Message, @"Fatal Error");
 					Application.Exit();	
+					return;
 				}
 				PelmeviaLogger.Log(WtLogLevel.info, "* License Check Complete");
 
@@ -742,6 +745,7 @@ namespace Pelmevia.TemplateManager
 						System.Console.WriteLine("Failed to initialize the database");
 						PelmeviaLogger.Log(WtLogLevel.fatal, "Failed to initialize the database.");
 						Application.Exit();	
+						return;
 					}
 				}
 				catch(Exception ex)
@@ -749,6 +753,7 @@ namespace Pelmevia.TemplateManager
 					PelmeviaLogger.Log(WtLogLevel.fatal, "Error setting up the database: " + ex.Message);
 					MessageBox.Show(@"Error setting up the database: " + ex.Message, @"Fatal Error");
 					Application.Exit();
+					return;
 				}
 
 				//
@@ -763,6 +768,7 @@ namespace Pelmevia.TemplateManager
 					{
 						MessageBox.Show(@"Error getting globals and setting members.", @"Fatal Error");
 						Application.Exit();
+						return;
 					}
 					else
 					{
@@ -783,6 +789,7 @@ namespace Pelmevia.TemplateManager
 					PelmeviaLogger.Log(WtLogLevel.fatal, "Exception populating globals: " + ex.Message);
 					MessageBox.Show(@"Exception populating globals: " + ex.Message, @"Fatal Error");
 					Application.Exit();
+					return;
 				}
 
 				// Load up Menu and Tool btn Icons
@@ -812,6 +819,7 @@ namespace Pelmevia.TemplateManager
 					PelmeviaLogger.Log(WtLogLevel.fatal, "Error logging in: " + ex.Message);
 					MessageBox.Show(@"Error logging in: " + ex.Message, @"Fatal Error");
 					Application.Exit();
+					return;
 				}
 
 				// Enable appropriate controls based on security
@@ -843,6 +851,7 @@ namespace Pelmevia.TemplateManager
 				if (nAppX > -1)
 				{
 					Point locAppFormLocation = new Point(nAppX, nAppY);
+					base.StartPosition = FormStartPosition.Manual;
 					base.Location = locAppFormLocation;
 
 					Size locAppFormSize = new Size(nAppW, nAppH);
@@ -1202,6 +1211,7 @@ namespace Pelmevia.TemplateManager
 				else
 				{
 					Application.Exit();
+					Environment.Exit(0);
 				}
 			}
 

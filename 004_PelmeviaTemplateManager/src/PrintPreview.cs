@@ -17,7 +17,6 @@ using Pelmevia.DataAccess;
 using Pelmevia.Security;
 using Pelmevia.Resources;
 using Pelmevia.Generated;
-using Pelmevia.Labeler;
 using Microsoft.Win32;
 
 namespace Pelmevia.TemplateManager

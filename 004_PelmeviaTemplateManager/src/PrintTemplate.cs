@@ -20,7 +20,6 @@ using Pelmevia.DataAccess;
 using Pelmevia.Generated;
 using Pelmevia.Resources;
 using Pelmevia.Utility;
-using LabelNetExpress;
 
 namespace Pelmevia.TemplateManager {
 	/// <summary>

@@ -2,7 +2,6 @@
  * Stores a searched code and its listings in public fields that callers set directly.
  */
 using System;
-using Ltm.GUI.Utilities;
 using Pelmevia.Generated;
 using System.Data.SqlClient;
 using System.Windows.Forms; 

@@ -15,7 +15,6 @@ using Janus.Windows.GridEX;
 
 using Pelmevia.DataAccess;
 using Pelmevia.Generated;
-using PelmeviaWHRules;
 using WtListGrid;
 
 namespace Pelmevia.TemplateManager
