@@ -12,8 +12,7 @@ namespace Pelmevia.Tests
 			Assert.True(WtIcons.WtIconList.Images.Count >= 2);
 			Assert.NotSame(WtResourceInternal.m_iconDefault, WtIcons.App);
 			Assert.NotSame(WtResourceInternal.m_iconDefault, WtIcons.Rx_App);
-			// An image the set does not hold falls back to the placeholder.
-			Assert.Same(WtResourceInternal.m_iDefault, WtImages.delete);
+			Assert.NotSame(WtResourceInternal.m_iDefault, WtImages.delete);
 		}
 	}
 }
