@@ -190,17 +190,19 @@ namespace Janus.Windows.GridEX
 		public SortOrder SortOrder { get; private set; }
 	}
 
-	/// <summary>The sort keys, first key first. Adding or clearing re-sorts the rows.</summary>
-	public class GridEXSortKeyCollection : Collection<GridEXSortKey>
+	/// <summary>
+	/// A list of the table's that re-sorts or re-groups the rows whenever it changes.
+	/// </summary>
+	public class GridEXTableCollection<T> : Collection<T>
 	{
 		private GridEXTable m_Table;
 
-		internal GridEXSortKeyCollection(GridEXTable table)
+		internal GridEXTableCollection(GridEXTable table)
 		{
 			m_Table = table;
 		}
 
-		protected override void InsertItem(int index, GridEXSortKey item)
+		protected override void InsertItem(int index, T item)
 		{
 			base.InsertItem(index, item);
 			m_Table.RowsChanged();
@@ -218,10 +220,18 @@ namespace Janus.Windows.GridEX
 			m_Table.RowsChanged();
 		}
 
-		protected override void SetItem(int index, GridEXSortKey item)
+		protected override void SetItem(int index, T item)
 		{
 			base.SetItem(index, item);
 			m_Table.RowsChanged();
+		}
+	}
+
+	/// <summary>The sort keys, first key first. Adding or clearing re-sorts the rows.</summary>
+	public class GridEXSortKeyCollection : GridEXTableCollection<GridEXSortKey>
+	{
+		internal GridEXSortKeyCollection(GridEXTable table) : base(table)
+		{
 		}
 	}
 
@@ -238,37 +248,10 @@ namespace Janus.Windows.GridEX
 	}
 
 	/// <summary>The grouping columns, outermost first. Rows are grouped by equal values, ascending.</summary>
-	public class GridEXGroupCollection : Collection<GridEXGroup>
+	public class GridEXGroupCollection : GridEXTableCollection<GridEXGroup>
 	{
-		private GridEXTable m_Table;
-
-		internal GridEXGroupCollection(GridEXTable table)
+		internal GridEXGroupCollection(GridEXTable table) : base(table)
 		{
-			m_Table = table;
-		}
-
-		protected override void InsertItem(int index, GridEXGroup item)
-		{
-			base.InsertItem(index, item);
-			m_Table.RowsChanged();
-		}
-
-		protected override void RemoveItem(int index)
-		{
-			base.RemoveItem(index);
-			m_Table.RowsChanged();
-		}
-
-		protected override void ClearItems()
-		{
-			base.ClearItems();
-			m_Table.RowsChanged();
-		}
-
-		protected override void SetItem(int index, GridEXGroup item)
-		{
-			base.SetItem(index, item);
-			m_Table.RowsChanged();
 		}
 	}
 
