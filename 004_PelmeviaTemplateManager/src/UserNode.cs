@@ -1,8 +1,9 @@
 /*
- * Placeholder for the user tree node of Manage Users, owned by issue 10: it holds the members its
- * callers use so the program compiles, and creating one throws NotImplementedException.
+ * One user in the Manage Users tree (DialogSecurity): the user's row, the privileges the user holds
+ * in the database (m_Security, read by user id), and the ticks made in the dialog (m_htPrivileges,
+ * keyed by the index of the privilege in the dialog's catalogue). The node's text is the user's
+ * name, last name first.
  */
-using System;
 using System.Collections;
 using System.Windows.Forms;
 using Pelmevia.Generated;
@@ -12,18 +13,46 @@ namespace Pelmevia.TemplateManager
 {
 	public class UserNode : TreeNode
 	{
+		#region Public Members
+
+		/// <summary>
+		/// The user's row; the dialog changes it in memory and saves it on OK.
+		/// </summary>
 		public WtUsers m_User;
+
+		/// <summary>
+		/// The privileges stored for the user when the node was made.
+		/// </summary>
 		public WtSecurity m_Security;
-		public Hashtable m_htPrivileges;
+
+		/// <summary>
+		/// Catalogue index (int) to ticked (bool); DialogSecurity fills it.
+		/// </summary>
+		public Hashtable m_htPrivileges = new Hashtable();
+
+		#endregion
+
+		#region Constructors
 
 		public UserNode(WtUsers user)
 		{
-			throw new NotImplementedException("UserNode is owned by issue 10");
+			m_User = user;
+			m_Security = new WtSecurity(user.UserId);
+			Text = user.LastName + ", " + user.FirstName;
 		}
 
+		#endregion
+
+		#region Public Methods
+
+		/// <summary>
+		/// Whether the privilege at catalogue index nIndex is ticked for this user.
+		/// </summary>
 		public bool IsPrivilegeChecked(int nIndex)
 		{
-			throw new NotImplementedException("UserNode is owned by issue 10");
+			return (bool)m_htPrivileges[nIndex];
 		}
+
+		#endregion
 	}
 }
