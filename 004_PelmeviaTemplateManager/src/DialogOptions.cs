@@ -364,7 +364,7 @@ namespace Pelmevia.TemplateManager
             oNode.sType = "ROOT";
             OptionsTree.Nodes.Add(oNode);
 
-            int eNdx = 3;
+            int eNdx = 4;
             if (!WtBcKey.WtStandard)
             {
                 oNode = new WtOptionsNode();
