@@ -667,6 +667,11 @@ namespace Pelmevia.TemplateManager
                 PelmeviaLogger.Log(WtLogLevel.Error, ex.Message);
 			    return; 
 		    }
+		    finally
+		    {
+			    if (oConn != null)
+				    oConn.Close();
+		    }
         }
 
         /// <summary>

@@ -1229,6 +1229,13 @@ namespace Pelmevia.TemplateManager
                 }
                 HandleException(ex);
             }
+            finally
+            {
+                if (Cnn != null)
+                {
+                    Cnn.Close();
+                }
+            }
         }
 
         private void WtCancelButton_Click(object sender, EventArgs e)
