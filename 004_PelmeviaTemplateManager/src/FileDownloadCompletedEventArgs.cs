@@ -1,6 +1,6 @@
 /*
- * Placeholder for the downloader's completion event data, owned by issue 13: it holds the member
- * its callers use so the program compiles, and reading it throws NotImplementedException.
+ * What FileDownloader hands its DownloadCompleted handlers: the error that ended the download, or
+ * null when the whole file was saved.
  */
 using System;
 
@@ -8,9 +8,16 @@ namespace Pelmevia.Util.HTTPDownload
 {
 	public class FileDownloadCompletedEventArgs : EventArgs
 	{
+		private Exception m_Error;
+
+		public FileDownloadCompletedEventArgs(Exception error)
+		{
+			m_Error = error;
+		}
+
 		public Exception Error
 		{
-			get { throw new NotImplementedException("FileDownloadCompletedEventArgs is owned by issue 13"); }
+			get { return m_Error; }
 		}
 	}
 }

@@ -1,6 +1,6 @@
 /*
- * Placeholder for the downloader's progress event data, owned by issue 13: it holds the member
- * its callers use so the program compiles, and reading it throws NotImplementedException.
+ * What FileDownloader hands its DownloadProgressChanged handlers: how much of the file has arrived,
+ * in percent of the length the server announced.
  */
 using System;
 
@@ -8,9 +8,16 @@ namespace Pelmevia.Util.HTTPDownload
 {
 	public class FileDownloadProgressChangedEventArgs : EventArgs
 	{
+		private int m_nProgressPercentage;
+
+		public FileDownloadProgressChangedEventArgs(int nProgressPercentage)
+		{
+			m_nProgressPercentage = nProgressPercentage;
+		}
+
 		public int ProgressPercentage
 		{
-			get { throw new NotImplementedException("FileDownloadProgressChangedEventArgs is owned by issue 13"); }
+			get { return m_nProgressPercentage; }
 		}
 	}
 }

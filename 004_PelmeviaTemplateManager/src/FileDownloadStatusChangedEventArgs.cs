@@ -1,6 +1,6 @@
 /*
- * Placeholder for the downloader's status event data, owned by issue 13: it holds the member
- * its callers use so the program compiles, and reading it throws NotImplementedException.
+ * What FileDownloader hands its DownloadStatusChanged handlers: a line of text saying what the
+ * download is doing (connecting, receiving, saved, failed).
  */
 using System;
 
@@ -8,9 +8,16 @@ namespace Pelmevia.Util.HTTPDownload
 {
 	public class FileDownloadStatusChangedEventArgs : EventArgs
 	{
+		private string m_sMessage;
+
+		public FileDownloadStatusChangedEventArgs(string sMessage)
+		{
+			m_sMessage = sMessage;
+		}
+
 		public string Message
 		{
-			get { throw new NotImplementedException("FileDownloadStatusChangedEventArgs is owned by issue 13"); }
+			get { return m_sMessage; }
 		}
 	}
 }
