@@ -435,10 +435,10 @@ namespace Pelmevia.TemplateManager
                                 string sOriginalConnection = WtDbConnectionMgr.ConnectionString;
                                 try
                                 {
-                                    // A probe query against dbTracker on the normal connection. If
+                                    // A probe query against the restored database on the normal connection. If
                                     // it succeeds, the restored database is used as is and no
                                     // re-linking runs.
-                                    WtDbConnectionMgr.ExecuteNonQuery(WtDbConnectionMgr.ConnectionString, "dbTracker", "select * from globals");
+                                    WtDbConnectionMgr.ExecuteNonQuery(WtDbConnectionMgr.ConnectionString, WtDbConnectionMgr.DatabaseName, "select * from globals");
                                     bConnected = true;
                                 }
                                 catch
@@ -560,13 +560,13 @@ namespace Pelmevia.TemplateManager
         /// sp_change_users_login with Update_One links a database user to the server login of the
         /// given name, pairing RxUser and RxReader with their same-named logins. This matters
         /// because a restored database can hold users no longer linked to server logins. Both calls
-        /// go to dbTracker over whatever connection string is current, so callers set it first, and
+        /// go to the program's database over whatever connection string is current, so callers set it first, and
         /// any failure throws back to them.
         /// </summary>
         private static void RemapDatabaseUsers()
         {
-            WtDbConnectionMgr.ExecuteNonQuery(WtDbConnectionMgr.ConnectionString, "dbTracker", "sp_change_users_login 'Update_One', 'RxUser', 'RxUser'");
-            WtDbConnectionMgr.ExecuteNonQuery(WtDbConnectionMgr.ConnectionString, "dbTracker", "sp_change_users_login 'Update_One', 'RxReader', 'RxReader'");
+            WtDbConnectionMgr.ExecuteNonQuery(WtDbConnectionMgr.ConnectionString, WtDbConnectionMgr.DatabaseName, "sp_change_users_login 'Update_One', 'RxUser', 'RxUser'");
+            WtDbConnectionMgr.ExecuteNonQuery(WtDbConnectionMgr.ConnectionString, WtDbConnectionMgr.DatabaseName, "sp_change_users_login 'Update_One', 'RxReader', 'RxReader'");
         }
 
         /// <summary>
