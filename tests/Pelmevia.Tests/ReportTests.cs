@@ -160,7 +160,7 @@ namespace Pelmevia.Tests
 					SelectReport(oForm, nReportId);
 					Field<ComboBox>(oForm, "cboTimeSpan").SelectedIndex = 2;
 					ComboBox oEmployees = Field<ComboBox>(oForm, "cboEmployees");
-					oEmployees.SelectedItem = oEmployees.Items.Cast<object>().Single(o => o.ToString() == "Ada Tester");
+					oEmployees.SelectedItem = oEmployees.Items.Cast<Pelmevia.DataAccess.CommonDataAccess.WtDualObject>().Single(o => o.Id == nUserId);
 					Field<ComboBox>(oForm, "cboNDCNumber").Text = "12345-0101-01";
 					Field<DateTimePicker>(oForm, "timeEnding").Value = new DateTime(2024, 3, 15);
 					Field<DateTimePicker>(oForm, "dtFrom").Value = new DateTime(2024, 3, 1, 9, 30, 0);
