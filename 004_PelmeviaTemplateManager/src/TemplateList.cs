@@ -1267,14 +1267,14 @@ namespace Pelmevia.TemplateManager
                     string newfilename = GetCopyName(sBasePath, template.TemplateFile);
 
                     // The starting folder for the dialog is derived from CommonAppDataPath. When
-                    // the marker text is found after position 0, the path is cut at a fixed count
-                    // of characters past the match start. When it is absent (-1), the whole path
-                    // is kept.
+                    // the marker text is found after position 0, the path is cut just past the
+                    // 26-character name and the separator after it. When it is absent (-1), the
+                    // whole path is kept.
                     string outputDirectory = System.Windows.Forms.Application.CommonAppDataPath;
                     int place = outputDirectory.IndexOf("PelmeviaLabeler db Tracker", 0);
                     if (place > 0)
                     {
-                        outputDirectory = outputDirectory.Substring(0, place + 23);
+                        outputDirectory = outputDirectory.Substring(0, place + 27);
                     }
 
                     // "Templates" is appended directly to the string built above.
@@ -1282,7 +1282,7 @@ namespace Pelmevia.TemplateManager
                     // A newly created folder gets an Everyone FullControl rule with
                     // ContainerInherit, ObjectInherit and InheritOnly. With InheritOnly, the rule
                     // applies to the subfolders and files created inside, not to the folder entry
-                    // itself.
+                    // itself. Where the platform refuses the rule, the refusal is only logged.
                     if (!System.IO.Directory.Exists(outputDirectory))
                     {
                         System.IO.Directory.CreateDirectory(outputDirectory);
@@ -1293,7 +1293,14 @@ namespace Pelmevia.TemplateManager
                                         System.Security.AccessControl.PropagationFlags.InheritOnly, System.Security.AccessControl.AccessControlType.Allow);
 
                         ds.SetAccessRule(everyoneFileSystemAccessRule);
-                        System.IO.Directory.SetAccessControl(outputDirectory, ds);
+                        try
+                        {
+                            System.IO.Directory.SetAccessControl(outputDirectory, ds);
+                        }
+                        catch (Exception ex)
+                        {
+                            Pelmevia.Utility.PelmeviaLogger.Log(Pelmevia.Utility.WtLogLevel.debug, "Failed to set the folder permissions: " + ex.Message);
+                        }
                     }
 
                     // An OpenFileDialog is used to choose a save location. CheckFileExists and
@@ -1312,11 +1319,12 @@ namespace Pelmevia.TemplateManager
 
                     System.Windows.Forms.DialogResult dr = saveFileDialog.ShowDialog(this);
 
-                    // The chosen path is split at its last backslash. Example:
+                    // Forward slashes in the chosen path are taken as backslashes, then the path
+                    // is split at its last backslash. Example:
                     // "C:\Data\Templates\Copy1OfFoo.lab" gives newfilename "Copy1OfFoo.lab" and
                     // sNewPath "C:\Data\Templates\". With no backslash, pos is -1 and sNewPath is
                     // empty.
-                    string sTemp=saveFileDialog.FileName;
+                    string sTemp=saveFileDialog.FileName.Replace('/', '\\');
                     int pos = sTemp.LastIndexOf(@"\");
                     newfilename = sTemp.Substring(pos+1, sTemp.Length - pos-1);
                     string sNewPath = sTemp.Substring(0, pos+1);
@@ -1389,8 +1397,8 @@ namespace Pelmevia.TemplateManager
                         }
 
                         // Layout images are looked up beside the source file. Example:
-                        // templateFile "C:\T\Foo.lab" gives "C:\T\layouts\Foo", then
-                        // "C:\T\layouts\FooP.jpg" and "FooI.jpg" are copied to sNewPath +
+                        // templateFile "C:\T\Foo.lab" gives "C:\T\Layouts\Foo", then
+                        // "C:\T\Layouts\FooP.jpg" and "FooI.jpg" are copied to sNewPath +
                         // "Layouts\" + newTempName + "P.jpg" or "I.jpg". SetImageFileNames later
                         // reads these as lower-case "p.jpg" and "i.jpg".
                         string oldLayout = templateFile.Substring(0, templateFile.Length - 4);
@@ -1407,13 +1415,20 @@ namespace Pelmevia.TemplateManager
                                             System.Security.AccessControl.PropagationFlags.InheritOnly, System.Security.AccessControl.AccessControlType.Allow);
 
                             ds.SetAccessRule(everyoneFileSystemAccessRule);
-                            System.IO.Directory.SetAccessControl(layoutDirectory, ds);
+                            try
+                            {
+                                System.IO.Directory.SetAccessControl(layoutDirectory, ds);
+                            }
+                            catch (Exception ex)
+                            {
+                                Pelmevia.Utility.PelmeviaLogger.Log(Pelmevia.Utility.WtLogLevel.debug, "Failed to set the folder permissions: " + ex.Message);
+                            }
                         }
 
                         int num1 = oldLayout.LastIndexOf(@"\");
                         string saveOldLayout = oldLayout.Substring(num1 + 1, oldLayout.Length - num1 - 1);
                         oldLayout = oldLayout.Substring(0, num1);
-                        oldLayout = oldLayout + @"\layouts\"+saveOldLayout;
+                        oldLayout = oldLayout + @"\Layouts\"+saveOldLayout;
 
                         // A missing layout image is only logged at debug level. The copy continues
                         // without it, and the layout viewer will have no image for that page or
@@ -1542,7 +1557,14 @@ namespace Pelmevia.TemplateManager
                                 System.Security.AccessControl.PropagationFlags.InheritOnly, System.Security.AccessControl.AccessControlType.Allow);
 
                 ds.SetAccessRule(everyoneFileSystemAccessRule);
-                System.IO.Directory.SetAccessControl(outf, ds);
+                try
+                {
+                    System.IO.Directory.SetAccessControl(outf, ds);
+                }
+                catch (Exception ex)
+                {
+                    Pelmevia.Utility.PelmeviaLogger.Log(Pelmevia.Utility.WtLogLevel.debug, "Failed to set the folder permissions: " + ex.Message);
+                }
             }
             // Prefixes are tried in order: none, "Copy1Of", "Copy2Of" and so on. Example: if
             // Foo.lab and Copy1OfFoo.lab exist, the result is "Copy2OfFoo.lab". If the folder
