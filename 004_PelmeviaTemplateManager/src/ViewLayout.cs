@@ -3,7 +3,7 @@
  * labels. Manage Labels opens it modeless and sets both paths each time the selection changes; an
  * empty path or a missing file leaves that side blank. The paths come lower-cased, written for a
  * file system that ignores case, so a path not found as given is matched folder by folder without
- * regard to case.
+ * regard to case. It closes together with the window that opened it.
  */
 using System;
 using System.Drawing;
@@ -27,6 +27,24 @@ namespace Pelmevia.TemplateManager
 		{
 			InitializeComponent();
 			this.Icon = Pelmevia.Resources.WtIcons.Rx_App;
+		}
+
+		/// <summary>
+		/// Goes when the window that opened it closes, as a window shown with an owner does.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			if (Owner != null)
+			{
+				Owner.FormClosed += Owner_FormClosed;
+			}
+			base.OnLoad(e);
+		}
+
+		private void Owner_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			((Form)sender).FormClosed -= Owner_FormClosed;
+			Close();
 		}
 
 		/// <summary>

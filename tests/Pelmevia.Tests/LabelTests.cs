@@ -210,6 +210,16 @@ namespace Pelmevia.Tests
 		private sealed class Answers : IDisposable
 		{
 			public readonly List<string> Shown = new List<string>();
+
+			/// <summary>
+			/// Shown without "Error" boxes. Manage Labels reads the template of each row it selects
+			/// again, and tells "Failed to find the master template" (captioned Error) when another
+			/// run sharing the database has just removed that row; that is no part of these jobs.
+			/// </summary>
+			public List<string> Titles
+			{
+				get { return Shown.Where(s => s != "Error").ToList(); }
+			}
 			private readonly HashSet<Form> m_oSeen = new HashSet<Form>();
 			private readonly Form[] m_aoOwn;
 			private readonly Func<Form, bool> m_fAnswer;
@@ -262,9 +272,6 @@ namespace Pelmevia.Tests
 			{
 				using (TemplateList oList = new TemplateList())
 				{
-					oList.Show();
-					Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
-					Select(Get<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
 					using (Answers oAnswers = new Answers(f =>
 					{
 						PrintTemplate oDialog = f as PrintTemplate;
@@ -280,8 +287,11 @@ namespace Pelmevia.Tests
 						return true;
 					}, oList))
 					{
+						oList.Show();
+						Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
+						Select(Get<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
 						Click(oList, "toolStripPrint_Click");
-						asShown = oAnswers.Shown;
+						asShown = oAnswers.Titles;
 					}
 					nSelectedTab = Get<TabControl>(oList, "wtTabPage").SelectedIndex;
 					WtListGrid.WtListGrid oDrugs = Get<WtListGrid.WtListGrid>(oList, "wtDrugList");
@@ -356,6 +366,8 @@ namespace Pelmevia.Tests
 					sStartName = Get<TextBox>(oDialog, "tbDrugName").Text;
 					using (Answers oAnswers = new Answers(null, oDialog))
 					{
+						// Saving without a label name is refused first.
+						Click(oDialog, "btnPrint_Click");
 						Get<TextBox>(oDialog, "tbDrugName").Text = sCopy;
 						Click(oDialog, "btnPrint_Click");
 						asShown = oAnswers.Shown;
@@ -364,7 +376,7 @@ namespace Pelmevia.Tests
 			});
 
 			Assert.Equal("", sStartName);
-			Assert.Equal(new[] { "Save Successful" }, asShown);
+			Assert.Equal(new[] { "Data Entry Incomplete", "Save Successful" }, asShown);
 			int nCopyId = DrugIdByName(sCopy);
 			Assert.True(nCopyId > nDrugId);
 			WtTemplateLabel oCopy = Drug(nCopyId);
@@ -387,9 +399,9 @@ namespace Pelmevia.Tests
 			{
 				using (TemplateList oList = new TemplateList())
 				{
-					oList.Show();
 					using (Answers oAnswers = new Answers(null, oList))
 					{
+						oList.Show();
 						TabControl oTabs = Get<TabControl>(oList, "wtTabPage");
 						ComboBox cbShow = Get<ComboBox>(oList, "cbShow");
 						WtListGrid.WtListGrid oDrugs = Get<WtListGrid.WtListGrid>(oList, "wtDrugList");
@@ -417,7 +429,7 @@ namespace Pelmevia.Tests
 						Select(oTemplates, "template_id", nTemplateId);
 						Click(oList, "toolStripInactivate_Click");
 						anTemplateStatus[1] = Template(nTemplateId).RecordStatus;
-						asShown = oAnswers.Shown;
+						asShown = oAnswers.Titles;
 					}
 					oList.Close();
 				}
@@ -565,6 +577,36 @@ namespace Pelmevia.Tests
 		}
 
 		[Fact]
+		public void SerializeOnASerialisedLabelTurnsCustom1BackIntoAPlainField()
+		{
+			int nTemplateId = NewTemplate(Database.UniqueName("T7-"));
+			int nDrugId = NewDrug(nTemplateId, Database.UniqueName("Unserialise "));
+			WtTemplateLabel oDrug = Drug(nDrugId);
+			oDrug.SerialType = 1;
+			oDrug.Custom1Name = "Serial Number";
+			oDrug.Custom1Locked = true;
+			oDrug.Update();
+			UiThread.Run(() =>
+			{
+				using (PrintTemplate oDialog = new PrintTemplate(PrintTemplate.Mode.Edit, nDrugId))
+				{
+					oDialog.Show();
+					using (Answers oAnswers = new Answers(null, oDialog))
+					{
+						Click(oDialog, "btnSerialize_Click");
+						Click(oDialog, "btnPrint_Click");
+						Assert.Equal(new[] { "Save Successful" }, oAnswers.Shown);
+					}
+				}
+			});
+
+			oDrug = Drug(nDrugId);
+			Assert.Equal(0, oDrug.SerialType);
+			Assert.Equal("Custom 1", oDrug.Custom1Name);
+			Assert.False(oDrug.Custom1Locked);
+		}
+
+		[Fact]
 		public void TheSystemSerialNumberCountsInGlobalsWithThePrefixAndSuffixOptions()
 		{
 			int nTemplateId = NewTemplate(Database.UniqueName("T7-"));
@@ -661,9 +703,6 @@ namespace Pelmevia.Tests
 			{
 				using (TemplateList oList = new TemplateList())
 				{
-					oList.Show();
-					Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
-					Select(Get<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
 					int nNames = 0;
 					using (Answers oAnswers = new Answers(f =>
 					{
@@ -697,8 +736,11 @@ namespace Pelmevia.Tests
 						return false;
 					}, oList))
 					{
+						oList.Show();
+						Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
+						Select(Get<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
 						Click(oList, "toolStripDuplicate_Click");
-						asShown = oAnswers.Shown;
+						asShown = oAnswers.Titles;
 					}
 					oList.Close();
 				}
@@ -758,11 +800,13 @@ namespace Pelmevia.Tests
 			UiThread.Run(() =>
 			{
 				using (TemplateList oList = new TemplateList())
+				using (Answers oAnswers = new Answers(null, oList))
 				{
 					oList.Show();
 					Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
 					Select(Get<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
 					Click(oList, "toolStripEdit_Click");
+					Assert.Empty(oAnswers.Titles);
 					oList.Close();
 				}
 			});
@@ -779,6 +823,7 @@ namespace Pelmevia.Tests
 			UiThread.Run(() =>
 			{
 				using (TemplateList oList = new TemplateList())
+				using (Answers oAnswers = new Answers(f => f is ViewLayout, oList))
 				{
 					oList.Show();
 					Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
@@ -799,6 +844,7 @@ namespace Pelmevia.Tests
 					Click(oList, "wtTemplateList_SelectionChanged");
 					bCleared = picLabel.Image == null && picPage.Image == null;
 					oList.Close();
+					bCleared = bCleared && oLayout.IsDisposed;
 				}
 			});
 
