@@ -313,6 +313,49 @@ namespace Pelmevia.Tests
 		}
 
 		[Fact]
+		public void AUserWithoutTheLabelRightsCanNeitherChangeDrugsNorCreateThemFromATemplate()
+		{
+			int nTemplateId = NewTemplate(Database.UniqueName("T7-"));
+			int nDrugId = NewDrug(nTemplateId, Database.UniqueName("Rights "));
+			bool[] abDrugTools = null;
+			bool bCreate = true;
+			List<string> asShown = null;
+			UiThread.Run(() =>
+			{
+				// The test's own user holds no privileges.
+				Members.EmployeeSecurity = new WtSecurity(m_nUserId);
+				using (TemplateList oList = new TemplateList())
+				using (Answers oAnswers = new Answers(null, oList))
+				{
+					oList.Show();
+					Get<TabControl>(oList, "wtTabPage").SelectedIndex = 0;
+					Select(Get<WtListGrid.WtListGrid>(oList, "wtDrugList"), "drug_id", nDrugId);
+					Click(oList, "wtDrugList_SelectionChanged");
+					abDrugTools = new[] { "toolStripEdit", "toolStripDuplicate", "toolStripInactivate" }
+						.Select(n => Get<ToolStripButton>(oList, n).Enabled).ToArray();
+
+					Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
+					Select(Get<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
+					Click(oList, "wtTemplateList_SelectionChanged");
+					bCreate = Get<ToolStripButton>(oList, "toolStripPrint").Enabled;
+					Click(oList, "toolStripPrint_Click");
+					asShown = oAnswers.Titles;
+					oList.Close();
+				}
+			});
+
+			Assert.Equal(new[] { false, false, false }, abDrugTools);
+			Assert.False(bCreate);
+			Assert.Empty(asShown);
+			// The master label and the one drug: no label was made.
+			WtSqlSelect oSelect = new WtSqlSelect();
+			oSelect.AddFromTable("template_label");
+			oSelect.AddSelectColumn("drug_id");
+			oSelect.AddWhereCriteria("template_id", "=", nTemplateId);
+			Assert.Equal(2, oSelect.ExecuteSql().RowCount);
+		}
+
+		[Fact]
 		public void EditingADrugToAnotherDrugsNameIsRefusedAndAFreeNameIsSaved()
 		{
 			int nTemplateId = NewTemplate(Database.UniqueName("T7-"));
