@@ -49,7 +49,8 @@ namespace Pelmevia.TemplateManager
 
 			try
 			{
-				// Full paths, so the designer finds the file whatever its own working folder.
+				// Both as full paths in the system's own form: the designer then finds the file
+				// whatever its working folder, and the relative ".\" default is resolved here.
 				ProcessStartInfo oStart = new ProcessStartInfo(Path.GetFullPath(sDesigner), "\"" + Path.GetFullPath(sFile) + "\"");
 				oStart.UseShellExecute = false;
 				Process.Start(oStart);
