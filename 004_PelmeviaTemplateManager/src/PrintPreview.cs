@@ -146,13 +146,13 @@ namespace Pelmevia.TemplateManager
             {
                 //Create the labeler log directory... if it doesn't exist
                 String LabelerDirectory = Application.LocalUserAppDataPath;
-                // The per-user data path is cut just past the 22-character name plus one more
+                // The per-user data path is cut just past the 26-character name plus one more
                 // character, normally the separator: "...\PelmeviaLabeler db Tracker\a\b" becomes
                 // "...\PelmeviaLabeler db Tracker\". Paths without the name are used whole.
                 int index = LabelerDirectory.IndexOf("PelmeviaLabeler db Tracker", 0);
                 if (index > 0)
                 {
-                    LabelerDirectory = LabelerDirectory.Substring(0, index + 23);
+                    LabelerDirectory = LabelerDirectory.Substring(0, index + 27);
                 }
                 if (!System.IO.Directory.Exists(LabelerDirectory))
                 {
@@ -214,8 +214,9 @@ namespace Pelmevia.TemplateManager
 
                     // A loaded preview is shown modally, and the transaction stays open until the
                     // control raises PrintingDone, PrintingFailed or Failing. A load failure rolls
-                    // back and aborts. Without preview, a reprint commits here at once, while any
-                    // other print leaves the commit to PrintingDone.
+                    // back and aborts. Without preview, a reprint commits here unless the
+                    // control's events have already ended the transaction (its Connection is then
+                    // null), while any other print leaves the commit to PrintingDone.
                     if (returnvalue > 0 && m_bPreview)
                     {
                         this.ShowDialog();
@@ -229,7 +230,7 @@ namespace Pelmevia.TemplateManager
                         this.DialogResult = DialogResult.Abort;
                         Close();
                     }
-                    else if (m_bReprint)
+                    else if (m_bReprint && m_sqlTran.Connection != null)
                     {
                         m_sqlTran.Commit();
                         this.DialogResult = DialogResult.OK;
@@ -323,6 +324,12 @@ namespace Pelmevia.TemplateManager
         {
             if( disposing )
             {
+                // Close() on a form that was never shown (a print without preview) disposes it
+                // without FormClosing, so the connection is closed here as well.
+                if (m_sqlConn != null)
+                {
+                    m_sqlConn.Close();
+                }
                 if(components != null)
                 {
                     components.Dispose();
