@@ -29,7 +29,7 @@ namespace Pelmevia.Tests
 	{
 		private const string m_sPassword = "secret";
 
-		private readonly string m_sRegistryKey = @"SOFTWARE\Pelmevia Tests\" + Database.UniqueName("Printing");
+		private readonly string m_sRegistryKey = @"SOFTWARE\" + Database.UniqueName("Pelmevia Printing Tests ");
 		private readonly string m_sSavedRegistryKey;
 		private readonly int m_nSavedEmployee;
 		private readonly WtSecurity m_oSavedSecurity;
