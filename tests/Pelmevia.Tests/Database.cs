@@ -1,19 +1,46 @@
 /*
  * Shared set-up of the tests that use the database. Connect points the data-access layer at the
  * SQL Server stand-in (stubs/SqlServer, started by .ci/run) exactly as MainForm.InitializeDatabase
- * does; test classes that use it join the collection named here, so they run one at a time.
+ * does; test classes that use it join the collection named here, so they run one at a time, and
+ * only once the program's own licence check has let them through.
  */
 using System;
 using Pelmevia.DataAccess;
 using Pelmevia.Generated;
 using Pelmevia.Utility;
+using Pelmevia.Utility.PelmeviaLicenseKey;
 using Xunit;
 
 namespace Pelmevia.Tests
 {
 	[CollectionDefinition(Database.Collection)]
-	public class DatabaseCollection
+	public class DatabaseCollection : ICollectionFixture<LicenceCheck>
 	{
+	}
+
+	/// <summary>
+	/// The licence check MainForm_Load makes before anything else, with the program's settings:
+	/// the tests of the program begin behind it and fail, as the program refuses to start, once
+	/// the demo period is over with no valid key.
+	/// </summary>
+	public class LicenceCheck
+	{
+		public LicenceCheck()
+		{
+			PelmeviaKeyProcessor kp = new PelmeviaKeyProcessor();
+			kp.SetWebPage(@"www.labelvendor.example");
+			kp.SetLicRegKey(@"SOFTWARE\Pelmevia Technologies\PelmeviaLabeler db Tracker\Options");
+			kp.SetRegKeyValueName("License");
+			kp.SetAlgorithmId(6);
+			kp.SetValidProductIds(38, 39);
+			kp.SetDemoDaysGracePeriod(30);
+			kp.SetTimeoutLocation(@"CLSID\{00B19F9A-0CD4-4831-840E-E5CF3E7B904A}");
+			kp.UpdateTimeout();
+			if (!kp.ProcessKey())
+			{
+				throw new InvalidOperationException("No valid license provided: the program would not start.");
+			}
+		}
 	}
 
 	public static class Database
