@@ -243,14 +243,10 @@ namespace Pelmevia.DataAccess
 		public void AddKeyField(string sColumn)
 		{
 			WtField oField = GetField(sColumn);
-			foreach (string sKey in m_alKeyFields)
+			if (!IsKeyField(oField.Name))
 			{
-				if (string.Equals(sKey, oField.Name, StringComparison.OrdinalIgnoreCase))
-				{
-					return;
-				}
+				m_alKeyFields.Add(oField.Name);
 			}
-			m_alKeyFields.Add(oField.Name);
 		}
 
 		public bool Retrieve()
