@@ -167,8 +167,7 @@ namespace Pelmevia.WtListGridHelper
 		/// </summary>
 		public static void ExportGridToCSV(WtListGrid.WtListGrid grid, string fileName)
 		{
-			List<GridEXColumn> columns = grid.RootTable == null ? new List<GridEXColumn>()
-				: grid.RootTable.Columns.Where(c => c.Visible).OrderBy(c => c.Position).ToList();
+			List<GridEXColumn> columns = grid.GetShownColumns();
 			using (StreamWriter writer = new StreamWriter(fileName, false, new UTF8Encoding(false)))
 			{
 				writer.WriteLine(String.Join(",", columns.Select(c => CsvField(c.Caption)).ToArray()));

@@ -84,6 +84,13 @@ namespace WtListGrid
 
 		#endregion Properties
 
+		/// <summary>The shown columns, left to right, as they are printed and exported.</summary>
+		internal List<GridEXColumn> GetShownColumns()
+		{
+			return RootTable == null ? new List<GridEXColumn>()
+				: RootTable.Columns.Where(c => c.Visible).OrderBy(c => c.Position).ToList();
+		}
+
 		#region Printing
 
 		/// <summary>Prints the shown columns and rows after the user picks a printer.</summary>
@@ -130,8 +137,7 @@ namespace WtListGrid
 			Graphics g = e.Graphics;
 			Rectangle area = e.MarginBounds;
 			m_nPrintPage++;
-			List<GridEXColumn> columns = RootTable == null ? new List<GridEXColumn>()
-				: RootTable.Columns.Where(c => c.Visible).OrderBy(c => c.Position).ToList();
+			List<GridEXColumn> columns = GetShownColumns();
 			float total = columns.Sum(c => (float)Math.Max(c.Width, 20));
 			float scale = total > area.Width || ColumnAutoResize ? area.Width / Math.Max(total, 1f) : 1f;
 			float[] widths = columns.Select(c => Math.Max(c.Width, 20) * scale).ToArray();
