@@ -20,6 +20,7 @@ using Pelmevia.Security;
 using Pelmevia.TemplateManager;
 using Pelmevia.Utility;
 using Xunit;
+using static Pelmevia.Tests.Fields;
 
 namespace Pelmevia.Tests
 {
@@ -67,8 +68,8 @@ namespace Pelmevia.Tests
 
 			Assert.Equal(new[] { "Backup: Invalid file name", "Backup: Backup Complete" }, asShown);
 			Assert.True(File.Exists(Path.Combine(m_sFolder, "before change.bkp")));
-			Assert.Equal("before change.bkp", GetOption("401").OptionValue);
-			Assert.Equal(DateTime.Today, GetGlobals().LastUserBackup);
+			Assert.Equal("before change.bkp", Database.Option("401").OptionValue);
+			Assert.Equal(DateTime.Today, Database.Globals().LastUserBackup);
 
 			Database.DeleteUser(nKept);
 			int nAdded = (int)Database.NewUser().Insert().GetValueAsDecimal(0, 0);
@@ -106,31 +107,31 @@ namespace Pelmevia.Tests
 			List<string> asShown = RunMenu("backupToolStripMenuItem_Click", new[] { "nightly" }, null);
 
 			Assert.Equal(new[] { "Backup: Backup Failed" }, asShown);
-			Assert.Equal("last.bkp", GetOption("401").OptionValue);
+			Assert.Equal("last.bkp", Database.Option("401").OptionValue);
 		}
 
 		[Fact]
 		public void TheDailyBackupRunsOncePerDayWithItsSystemNotes()
 		{
-			WtAppOption oDaily = GetOption("402");
+			WtAppOption oDaily = Database.Option("402");
 			oDaily.Flag = true;
 			oDaily.Update();
-			WtGlobals oGlobals = GetGlobals();
+			WtGlobals oGlobals = Database.Globals();
 			oGlobals.LastAutoBackup = DateTime.Today.AddDays(-1);
 			oGlobals.Update();
 			string sFile = Path.Combine(m_sFolder, "DailyBackup.bkp");
 			string sTarget = m_sFolder + @"\DailyBackup.bkp";
 
-			string sFirst = UpdateHud();
+			string sFirst = HudTests.UpdateHud();
 
 			Assert.True(File.Exists(sFile));
-			Assert.Equal(DateTime.Today, GetGlobals().LastAutoBackup.Date);
+			Assert.Equal(DateTime.Today, Database.Globals().LastAutoBackup.Date);
 			Assert.Contains("Last daily backup on:  " + DateTime.Today.AddDays(-1).ToShortDateString(), sFirst);
 			Assert.Contains("Starting backup to: " + sTarget, sFirst);
 			Assert.Contains("Success!. Daily backup stored at: " + sTarget, sFirst);
 
 			File.Delete(sFile);
-			string sSecond = UpdateHud();
+			string sSecond = HudTests.UpdateHud();
 
 			Assert.False(File.Exists(sFile));
 			Assert.Contains("Last daily backup on:  " + DateTime.Today.ToShortDateString(), sSecond);
@@ -207,31 +208,11 @@ namespace Pelmevia.Tests
 			return typeof(Members).GetField(sName, BindingFlags.NonPublic | BindingFlags.Static);
 		}
 
-		private static WtAppOption GetOption(string sCode)
-		{
-			WtAppOption oOption = new WtAppOption();
-			oOption.AddKeyField("code");
-			oOption.AddKeyField("company_id");
-			oOption.Code = sCode;
-			oOption.CompanyId = 1;
-			Assert.True(oOption.Retrieve());
-			return oOption;
-		}
-
 		private static void SetOption(string sCode, string sValue)
 		{
-			WtAppOption oOption = GetOption(sCode);
+			WtAppOption oOption = Database.Option(sCode);
 			oOption.OptionValue = sValue;
 			oOption.Update();
-		}
-
-		private static WtGlobals GetGlobals()
-		{
-			WtGlobals oGlobals = new WtGlobals();
-			oGlobals.AddKeyField("company_id");
-			oGlobals.CompanyId = 1;
-			Assert.True(oGlobals.Retrieve());
-			return oGlobals;
 		}
 
 		private static bool UserExists(int nUserId)
@@ -257,32 +238,6 @@ namespace Pelmevia.Tests
 			{
 				WtDbConnectionMgr.ExecuteNonQuery(WtDbConnectionMgr.ConnectionString, "master", "DROP DATABASE [" + sEmpty + "]");
 			}
-		}
-
-		/// <summary>
-		/// MainForm.UpdateHUD as start-up and Log Out run it, with no update server reachable, as
-		/// the super user; returns the notice page.
-		/// </summary>
-		private static string UpdateHud()
-		{
-			IWebProxy oProxy = WebRequest.DefaultWebProxy;
-			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
-			try
-			{
-				Members.EmployeeSecurity = new WtSecurity(WtSecurity.m_SuperUserId);
-				UiThread.Run(() =>
-				{
-					using (MainForm oMain = new MainForm())
-					{
-						typeof(MainForm).GetMethod("UpdateHUD", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oMain, null);
-					}
-				});
-			}
-			finally
-			{
-				WebRequest.DefaultWebProxy = oProxy;
-			}
-			return HUDRules.BuildPage();
 		}
 
 		/// <summary>
@@ -361,19 +316,6 @@ namespace Pelmevia.Tests
 				}
 			});
 			return asShown;
-		}
-
-		private static T Field<T>(object oObject, string sName)
-		{
-			for (Type t = oObject.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo oField = t.GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance);
-				if (oField != null)
-				{
-					return (T)oField.GetValue(oObject);
-				}
-			}
-			throw new MissingFieldException(oObject.GetType().Name, sName);
 		}
 
 		#endregion

@@ -1,5 +1,6 @@
 /*
- * Shared set-up of the tests that use the database. Connect points the data-access layer at the
+ * Shared set-up of the tests that use the database, and the row helpers they share (Delete,
+ * Option, Globals, a test user). Connect points the data-access layer at the
  * SQL Server stand-in (stubs/SqlServer, started by .ci/run) exactly as MainForm.InitializeDatabase
  * does; test classes that use it join the collection named here, so they run one at a time, and
  * only once the program's own licence check has let them through.
@@ -83,11 +84,48 @@ namespace Pelmevia.Tests
 			return oUser;
 		}
 
+		/// <summary>
+		/// The globals row of company 1.
+		/// </summary>
+		public static WtGlobals Globals()
+		{
+			WtGlobals oGlobals = new WtGlobals();
+			oGlobals.AddKeyField("company_id");
+			oGlobals.CompanyId = 1;
+			Assert.True(oGlobals.Retrieve());
+			return oGlobals;
+		}
+
+		/// <summary>
+		/// The app_options row of the code (company 1).
+		/// </summary>
+		public static WtAppOption Option(string sCode)
+		{
+			WtAppOption oOption = new WtAppOption();
+			oOption.AddKeyField("code");
+			oOption.AddKeyField("company_id");
+			oOption.Code = sCode;
+			oOption.CompanyId = 1;
+			Assert.True(oOption.Retrieve());
+			return oOption;
+		}
+
 		public static void DeleteUser(int nUserId)
 		{
+			Delete("users", "user_id", nUserId);
+		}
+
+		/// <summary>
+		/// Deletes the rows of sTable whose sColumn holds oValue (an int or a string).
+		/// </summary>
+		public static void Delete(string sTable, string sColumn, object oValue)
+		{
 			WtSqlDelete oDelete = new WtSqlDelete();
-			oDelete.SetTableName("users");
-			oDelete.AddWhereCriteria("user_id", "=", nUserId);
+			oDelete.SetTableName(sTable);
+			if (oValue is int)
+				oDelete.AddWhereCriteria(sColumn, "=", (int)oValue);
+			else
+				oDelete.AddWhereCriteria(sColumn, "=", (string)oValue, true);
 			oDelete.ExecuteSql();
 		}
 	}

@@ -94,10 +94,7 @@ namespace Pelmevia.Tests
 			}
 			finally
 			{
-				WtSqlDelete oDelete = new WtSqlDelete();
-				oDelete.SetTableName("ui_settings");
-				oDelete.AddWhereCriteria("setting_name", "=", sKey, true);
-				oDelete.ExecuteSql();
+				Database.Delete("ui_settings", "setting_name", sKey);
 			}
 		}
 	}

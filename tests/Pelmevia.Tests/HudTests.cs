@@ -18,8 +18,11 @@ namespace Pelmevia.Tests
 			Database.Connect();
 		}
 
-		[Fact]
-		public void WithNoUpdateServerReachableTheHudSaysErrorCheckingForUpdates()
+		/// <summary>
+		/// MainForm.UpdateHUD as start-up and Log Out run it, with no update server reachable, as
+		/// the super user; returns the notice page.
+		/// </summary>
+		internal static string UpdateHud()
 		{
 			IWebProxy oProxy = WebRequest.DefaultWebProxy;
 			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
@@ -38,8 +41,13 @@ namespace Pelmevia.Tests
 			{
 				WebRequest.DefaultWebProxy = oProxy;
 			}
+			return HUDRules.BuildPage();
+		}
 
-			string sPage = HUDRules.BuildPage();
+		[Fact]
+		public void WithNoUpdateServerReachableTheHudSaysErrorCheckingForUpdates()
+		{
+			string sPage = UpdateHud();
 			Assert.Contains("<span class=\"Informational\"><img width=\"39\" height=\"60\" src=\"info.png\" align=\"left\" hspace=\"10\">Error checking for updates</span>", sPage);
 			Assert.Contains("Error connecting to the Pelmevia website to check for updates.", sPage);
 			Assert.Contains("Error connecting to the Pelmevia website to check for NDC updates.", sPage);

@@ -18,6 +18,7 @@ using Pelmevia.Generated;
 using Pelmevia.Security;
 using Pelmevia.TemplateManager;
 using Xunit;
+using static Pelmevia.Tests.Fields;
 
 namespace Pelmevia.Tests
 {
@@ -46,29 +47,21 @@ namespace Pelmevia.Tests
 		public void Dispose()
 		{
 			Environment.SetEnvironmentVariable("LABEL_DESIGNER_RECORD", null);
-			Delete("print_temp", "print_user_id", m_nUserId);
-			Delete("print_history", "user_id", m_nUserId);
+			Database.Delete("print_temp", "print_user_id", m_nUserId);
+			Database.Delete("print_history", "user_id", m_nUserId);
 			foreach (int nTemplateId in m_anTemplates)
 			{
-				Delete("print_detail", "template_id", nTemplateId);
-				Delete("template_label", "template_id", nTemplateId);
-				Delete("template_detail", "template_id", nTemplateId);
-				Delete("templates", "template_id", nTemplateId);
+				Database.Delete("print_detail", "template_id", nTemplateId);
+				Database.Delete("template_label", "template_id", nTemplateId);
+				Database.Delete("template_detail", "template_id", nTemplateId);
+				Database.Delete("templates", "template_id", nTemplateId);
 			}
-			Delete("ui_settings", "user_id", m_nUserId);
+			Database.Delete("ui_settings", "user_id", m_nUserId);
 			Database.DeleteUser(m_nUserId);
 			Directory.Delete(m_sFolder, true);
 		}
 
 		#region Helpers
-
-		private static void Delete(string sTable, string sColumn, int nValue)
-		{
-			WtSqlDelete oDelete = new WtSqlDelete();
-			oDelete.SetTableName(sTable);
-			oDelete.AddWhereCriteria(sColumn, "=", nValue);
-			oDelete.ExecuteSql();
-		}
 
 		/// <summary>
 		/// A template of the test's own, as the templates that ship are: its .lab file with the two
@@ -169,11 +162,6 @@ namespace Pelmevia.Tests
 			WtSqlResults oResults = oSelect.ExecuteSql();
 			Assert.Equal(1, oResults.RowCount);
 			return oResults.GetValueAsInt("drug_id", 0);
-		}
-
-		private static T Get<T>(object oForm, string sField)
-		{
-			return (T)oForm.GetType().GetField(sField, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(oForm);
 		}
 
 		/// <summary>
@@ -281,20 +269,20 @@ namespace Pelmevia.Tests
 						}
 						oDialog.BeginInvoke((MethodInvoker)delegate
 						{
-							Get<TextBox>(oDialog, "tbDrugName").Text = sName;
+							Field<TextBox>(oDialog, "tbDrugName").Text = sName;
 							Click(oDialog, "btnPrint_Click");
 						});
 						return true;
 					}, oList))
 					{
 						oList.Show();
-						Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
-						Select(Get<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
+						Field<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
+						Select(Field<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
 						Click(oList, "toolStripPrint_Click");
 						asShown = oAnswers.Titles;
 					}
-					nSelectedTab = Get<TabControl>(oList, "wtTabPage").SelectedIndex;
-					WtListGrid.WtListGrid oDrugs = Get<WtListGrid.WtListGrid>(oList, "wtDrugList");
+					nSelectedTab = Field<TabControl>(oList, "wtTabPage").SelectedIndex;
+					WtListGrid.WtListGrid oDrugs = Field<WtListGrid.WtListGrid>(oList, "wtDrugList");
 					nSelectedDrug = (int)oDrugs.SelectedItems[0].GetRow().Cells["drug_id"].Value;
 					oList.Close();
 				}
@@ -328,16 +316,16 @@ namespace Pelmevia.Tests
 				using (Answers oAnswers = new Answers(null, oList))
 				{
 					oList.Show();
-					Get<TabControl>(oList, "wtTabPage").SelectedIndex = 0;
-					Select(Get<WtListGrid.WtListGrid>(oList, "wtDrugList"), "drug_id", nDrugId);
+					Field<TabControl>(oList, "wtTabPage").SelectedIndex = 0;
+					Select(Field<WtListGrid.WtListGrid>(oList, "wtDrugList"), "drug_id", nDrugId);
 					Click(oList, "wtDrugList_SelectionChanged");
 					abDrugTools = new[] { "toolStripEdit", "toolStripDuplicate", "toolStripInactivate" }
-						.Select(n => Get<ToolStripButton>(oList, n).Enabled).ToArray();
+						.Select(n => Field<ToolStripButton>(oList, n).Enabled).ToArray();
 
-					Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
-					Select(Get<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
+					Field<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
+					Select(Field<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
 					Click(oList, "wtTemplateList_SelectionChanged");
-					bCreate = Get<ToolStripButton>(oList, "toolStripPrint").Enabled;
+					bCreate = Field<ToolStripButton>(oList, "toolStripPrint").Enabled;
 					Click(oList, "toolStripPrint_Click");
 					asShown = oAnswers.Titles;
 					oList.Close();
@@ -372,13 +360,13 @@ namespace Pelmevia.Tests
 					oDialog.Show();
 					using (Answers oAnswers = new Answers(null, oDialog))
 					{
-						Get<TextBox>(oDialog, "tbDrugName").Text = sTaken;
+						Field<TextBox>(oDialog, "tbDrugName").Text = sTaken;
 						Click(oDialog, "btnPrint_Click");
 						asRefused = oAnswers.Shown.ToList();
 						sNameAfterRefusal = Drug(nDrugId).DrugName;
 
-						Get<TextBox>(oDialog, "tbDrugName").Text = sNewName;
-						Get<TextBox>(oDialog, "tbName").Text = "Ampicillin";
+						Field<TextBox>(oDialog, "tbDrugName").Text = sNewName;
+						Field<TextBox>(oDialog, "tbName").Text = "Ampicillin";
 						Click(oDialog, "btnPrint_Click");
 						asSaved = oAnswers.Shown.Skip(asRefused.Count).ToList();
 					}
@@ -406,12 +394,12 @@ namespace Pelmevia.Tests
 				using (PrintTemplate oDialog = new PrintTemplate(PrintTemplate.Mode.Duplicate, nDrugId))
 				{
 					oDialog.Show();
-					sStartName = Get<TextBox>(oDialog, "tbDrugName").Text;
+					sStartName = Field<TextBox>(oDialog, "tbDrugName").Text;
 					using (Answers oAnswers = new Answers(null, oDialog))
 					{
 						// Saving without a label name is refused first.
 						Click(oDialog, "btnPrint_Click");
-						Get<TextBox>(oDialog, "tbDrugName").Text = sCopy;
+						Field<TextBox>(oDialog, "tbDrugName").Text = sCopy;
 						Click(oDialog, "btnPrint_Click");
 						asShown = oAnswers.Shown;
 					}
@@ -445,10 +433,10 @@ namespace Pelmevia.Tests
 					using (Answers oAnswers = new Answers(null, oList))
 					{
 						oList.Show();
-						TabControl oTabs = Get<TabControl>(oList, "wtTabPage");
-						ComboBox cbShow = Get<ComboBox>(oList, "cbShow");
-						WtListGrid.WtListGrid oDrugs = Get<WtListGrid.WtListGrid>(oList, "wtDrugList");
-						WtListGrid.WtListGrid oTemplates = Get<WtListGrid.WtListGrid>(oList, "wtTemplateList");
+						TabControl oTabs = Field<TabControl>(oList, "wtTabPage");
+						ComboBox cbShow = Field<ComboBox>(oList, "cbShow");
+						WtListGrid.WtListGrid oDrugs = Field<WtListGrid.WtListGrid>(oList, "wtDrugList");
+						WtListGrid.WtListGrid oTemplates = Field<WtListGrid.WtListGrid>(oList, "wtTemplateList");
 
 						oTabs.SelectedIndex = 0;
 						Select(oDrugs, "drug_id", nFirst, nSecond);
@@ -519,8 +507,8 @@ namespace Pelmevia.Tests
 				using (PrintTemplate oPrint = new PrintTemplate(PrintTemplate.Mode.Print, nDrugId))
 				{
 					oPrint.Show();
-					sCustom2 = Get<TextBox>(oPrint, "tbCustom2").Text;
-					sCustom3 = Get<TextBox>(oPrint, "tbCustom3").Text;
+					sCustom2 = Field<TextBox>(oPrint, "tbCustom2").Text;
+					sCustom3 = Field<TextBox>(oPrint, "tbCustom3").Text;
 					oPrint.Close();
 				}
 			});
@@ -654,12 +642,9 @@ namespace Pelmevia.Tests
 		{
 			int nTemplateId = NewTemplate(Database.UniqueName("T7-"));
 			int nDrugId = NewDrug(nTemplateId, Database.UniqueName("System "));
-			WtGlobals oGlobals = new WtGlobals();
-			oGlobals.AddKeyField("company_id");
-			oGlobals.CompanyId = 1;
-			Assert.True(oGlobals.Retrieve());
+			WtGlobals oGlobals = Database.Globals();
 			int nSystemSerial = oGlobals.SystemSerial;
-			WtAppOption oPre = Option("500"), oPost = Option("501");
+			WtAppOption oPre = Database.Option("500"), oPost = Database.Option("501");
 			string sPre = oPre.OptionValue, sPost = oPost.OptionValue;
 			try
 			{
@@ -684,15 +669,6 @@ namespace Pelmevia.Tests
 				oGlobals.SystemSerial = nSystemSerial;
 				oGlobals.Update();
 			}
-		}
-
-		private static WtAppOption Option(string sCode)
-		{
-			WtAppOption oOption = new WtAppOption();
-			oOption.AddKeyField("code");
-			oOption.Code = sCode;
-			Assert.True(oOption.Retrieve());
-			return oOption;
 		}
 
 		[Fact]
@@ -721,7 +697,7 @@ namespace Pelmevia.Tests
 					}, oDialog))
 					{
 						Click(oDialog, "btnExpDefault_Click");
-						dtExpiry = Get<DateTimePicker>(oDialog, "dtExp").Value;
+						dtExpiry = Field<DateTimePicker>(oDialog, "dtExp").Value;
 						Click(oDialog, "btnPrint_Click");
 						Assert.Equal(new[] { "Expiration Date Default", "Save Successful" }, oAnswers.Shown);
 					}
@@ -780,8 +756,8 @@ namespace Pelmevia.Tests
 					}, oList))
 					{
 						oList.Show();
-						Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
-						Select(Get<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
+						Field<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
+						Select(Field<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
 						Click(oList, "toolStripDuplicate_Click");
 						asShown = oAnswers.Titles;
 					}
@@ -846,8 +822,8 @@ namespace Pelmevia.Tests
 				using (Answers oAnswers = new Answers(null, oList))
 				{
 					oList.Show();
-					Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
-					Select(Get<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
+					Field<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
+					Select(Field<WtListGrid.WtListGrid>(oList, "wtTemplateList"), "template_id", nTemplateId);
 					Click(oList, "toolStripEdit_Click");
 					Assert.Empty(oAnswers.Titles);
 					oList.Close();
@@ -869,13 +845,13 @@ namespace Pelmevia.Tests
 				using (Answers oAnswers = new Answers(f => f is ViewLayout, oList))
 				{
 					oList.Show();
-					Get<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
-					WtListGrid.WtListGrid oTemplates = Get<WtListGrid.WtListGrid>(oList, "wtTemplateList");
+					Field<TabControl>(oList, "wtTabPage").SelectedIndex = 1;
+					WtListGrid.WtListGrid oTemplates = Field<WtListGrid.WtListGrid>(oList, "wtTemplateList");
 					Select(oTemplates, "template_id", nTemplateId);
 					Click(oList, "toolStripLayout_Click");
-					ViewLayout oLayout = Get<ViewLayout>(oList, "m_ViewLayout");
-					PictureBox picLabel = Get<PictureBox>(oLayout, "picLabel");
-					PictureBox picPage = Get<PictureBox>(oLayout, "picPage");
+					ViewLayout oLayout = Field<ViewLayout>(oList, "m_ViewLayout");
+					PictureBox picLabel = Field<PictureBox>(oLayout, "picLabel");
+					PictureBox picPage = Field<PictureBox>(oLayout, "picPage");
 					bShown = oLayout.Visible && picLabel.Image != null && picPage.Image != null;
 
 					Image oBefore = picLabel.Image;

@@ -21,6 +21,7 @@ using Pelmevia.Security;
 using Pelmevia.TemplateManager;
 using Pelmevia.Utility;
 using Xunit;
+using static Pelmevia.Tests.Fields;
 
 namespace Pelmevia.Tests
 {
@@ -117,17 +118,17 @@ namespace Pelmevia.Tests
 
 		public void Dispose()
 		{
-			Delete("print_temp", "print_user_id", m_oClerk.UserId);
-			Delete("print_temp", "print_user_id", m_oApprover.UserId);
-			Delete("print_history", "drug_id", m_nDrugId);
-			Delete("print_detail", "drug_id", m_nDrugId);
-			Delete("template_label", "drug_id", m_nDrugId);
-			Delete("template_detail", "template_id", m_nTemplateId);
-			Delete("templates", "template_id", m_nTemplateId);
+			Database.Delete("print_temp", "print_user_id", m_oClerk.UserId);
+			Database.Delete("print_temp", "print_user_id", m_oApprover.UserId);
+			Database.Delete("print_history", "drug_id", m_nDrugId);
+			Database.Delete("print_detail", "drug_id", m_nDrugId);
+			Database.Delete("template_label", "drug_id", m_nDrugId);
+			Database.Delete("template_detail", "template_id", m_nTemplateId);
+			Database.Delete("templates", "template_id", m_nTemplateId);
 			foreach (WtUsers oUser in new[] { m_oClerk, m_oApprover })
 			{
-				Delete("user_privileges", "user_id", oUser.UserId);
-				Delete("ui_settings", "user_id", oUser.UserId);
+				Database.Delete("user_privileges", "user_id", oUser.UserId);
+				Database.Delete("ui_settings", "user_id", oUser.UserId);
 				Database.DeleteUser(oUser.UserId);
 			}
 			File.Delete(m_sLayout);
@@ -170,19 +171,6 @@ namespace Pelmevia.Tests
 		{
 			Members.LoggedInEmployee = oUser.UserId;
 			Members.EmployeeSecurity = new WtSecurity(oUser.UserId);
-		}
-
-		private static void Delete(string sTable, string sColumn, int nValue)
-		{
-			WtSqlDelete oDelete = new WtSqlDelete();
-			oDelete.SetTableName(sTable);
-			oDelete.AddWhereCriteria(sColumn, "=", nValue);
-			oDelete.ExecuteSql();
-		}
-
-		private static T Field<T>(object oObject, string sName)
-		{
-			return (T)oObject.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(oObject);
 		}
 
 		private static void Invoke(object oObject, string sMethod)
@@ -360,6 +348,29 @@ namespace Pelmevia.Tests
 			});
 		}
 
+		/// <summary>
+		/// Answers a reprint as a user does: Yes to its question, sReason as the reject comment.
+		/// </summary>
+		private static Func<Form, bool> ReprintAnswers(string sReason)
+		{
+			return oForm =>
+			{
+				RejectComment oComment = oForm as RejectComment;
+				if (oComment != null)
+				{
+					oComment.tbReason.Text = sReason;
+					oComment.DialogResult = DialogResult.OK;
+					return true;
+				}
+				if (oForm.GetType().Name == "MessageBoxForm")
+				{
+					oForm.DialogResult = DialogResult.Yes;
+					return true;
+				}
+				return false;
+			};
+		}
+
 		#endregion
 
 		[Fact]
@@ -500,10 +511,7 @@ namespace Pelmevia.Tests
 		[Fact]
 		public void ChoosingTheDefaultLabelPrinterStoresItInGlobals()
 		{
-			WtGlobals oGlobals = new WtGlobals();
-			oGlobals.AddKeyField("company_id");
-			oGlobals.CompanyId = 1;
-			Assert.True(oGlobals.Retrieve());
+			WtGlobals oGlobals = Database.Globals();
 			string sSavedPrinter = oGlobals.DefaultPrinter;
 			string sSavedMember = Members.DefaultPrinterName;
 			List<string> asPrinters = LabelerUtilFuncs.GetPrinterNames();
@@ -548,10 +556,7 @@ namespace Pelmevia.Tests
 		[Fact]
 		public void TheReportPrinterItemOffersTheStoredChoiceAndStoresTheNewOneInGlobals()
 		{
-			WtGlobals oGlobals = new WtGlobals();
-			oGlobals.AddKeyField("company_id");
-			oGlobals.CompanyId = 1;
-			Assert.True(oGlobals.Retrieve());
+			WtGlobals oGlobals = Database.Globals();
 			string sSaved = oGlobals.DefaultReportPrinter;
 			List<string> asPrinters = LabelerUtilFuncs.GetPrinterNames();
 			Assert.NotEmpty(asPrinters);
@@ -693,22 +698,7 @@ namespace Pelmevia.Tests
 			oDrug.Update();
 			LogIn(m_oApprover);
 			NextSecond();
-			List<string> asShown = OnHistory(PrintHistory.eShow.History, new[] { oPrint }, "toolStripReprint", oForm =>
-			{
-				RejectComment oComment = oForm as RejectComment;
-				if (oComment != null)
-				{
-					oComment.tbReason.Text = "Torn";
-					oComment.DialogResult = DialogResult.OK;
-					return true;
-				}
-				if (oForm.GetType().Name == "MessageBoxForm")
-				{
-					oForm.DialogResult = DialogResult.Yes;
-					return true;
-				}
-				return false;
-			});
+			List<string> asShown = OnHistory(PrintHistory.eShow.History, new[] { oPrint }, "toolStripReprint", ReprintAnswers("Torn"));
 
 			Assert.Equal(3, asShown.Count);
 			Assert.StartsWith("message: You are about to reprint.", asShown[1]);
@@ -737,22 +727,7 @@ namespace Pelmevia.Tests
 			oPrint.AddKeyField("print_date");
 			Assert.Equal(1, DrugRules.RejectPrint(oPrint));
 			LogIn(m_oApprover);
-			List<string> asShown = OnHistory(PrintHistory.eShow.History, new[] { oPrint }, "toolStripReprint", oForm =>
-			{
-				RejectComment oComment = oForm as RejectComment;
-				if (oComment != null)
-				{
-					oComment.tbReason.Text = "Again";
-					oComment.DialogResult = DialogResult.OK;
-					return true;
-				}
-				if (oForm.GetType().Name == "MessageBoxForm")
-				{
-					oForm.DialogResult = DialogResult.Yes;
-					return true;
-				}
-				return false;
-			});
+			List<string> asShown = OnHistory(PrintHistory.eShow.History, new[] { oPrint }, "toolStripReprint", ReprintAnswers("Again"));
 
 			Assert.Equal(3, asShown.Count);
 			WtPrintHistory oOriginal = Histories().Single();

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CrystalDecisions.Windows.Forms;
 using Janus.Windows.GridEX;
@@ -17,6 +16,7 @@ using Pelmevia.DataAccess;
 using Pelmevia.Generated;
 using Pelmevia.TemplateManager;
 using Xunit;
+using static Pelmevia.Tests.Fields;
 
 namespace Pelmevia.Tests
 {
@@ -37,11 +37,6 @@ namespace Pelmevia.Tests
 		}
 
 		#region Helpers
-
-		private static T Field<T>(object oForm, string sName)
-		{
-			return (T)oForm.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(oForm);
-		}
 
 		private static WtListGrid.WtListGrid Grid(FormViewReports oForm)
 		{
@@ -101,14 +96,6 @@ namespace Pelmevia.Tests
 			return (int)oReport.Insert().GetValueAsDecimal(0, 0);
 		}
 
-		private static void Delete(string sTable, string sColumn, int nValue)
-		{
-			WtSqlDelete oDelete = new WtSqlDelete();
-			oDelete.SetTableName(sTable);
-			oDelete.AddWhereCriteria(sColumn, "=", nValue);
-			oDelete.ExecuteSql();
-		}
-
 		#endregion
 
 		[Fact]
@@ -130,7 +117,7 @@ namespace Pelmevia.Tests
 			}
 			finally
 			{
-				Delete("reports", "report_id", nReportId);
+				Database.Delete("reports", "report_id", nReportId);
 			}
 		}
 
@@ -195,8 +182,8 @@ namespace Pelmevia.Tests
 			}
 			finally
 			{
-				Delete("report_parameters", "report_id", nReportId);
-				Delete("reports", "report_id", nReportId);
+				Database.Delete("report_parameters", "report_id", nReportId);
+				Database.Delete("reports", "report_id", nReportId);
 				Database.DeleteUser(nUserId);
 				File.Delete(sFile);
 			}

@@ -13,6 +13,7 @@ using Pelmevia.DataAccess;
 using Pelmevia.Security;
 using Pelmevia.TemplateManager;
 using Xunit;
+using static Pelmevia.Tests.Fields;
 
 namespace Pelmevia.Tests
 {
@@ -27,11 +28,6 @@ namespace Pelmevia.Tests
 		}
 
 		#region Helpers
-
-		private static T Field<T>(object oForm, string sName)
-		{
-			return (T)oForm.GetType().GetField(sName, Any).GetValue(oForm);
-		}
 
 		private static void Call(object oForm, string sMethod, params object[] aoArgs)
 		{
@@ -252,11 +248,11 @@ namespace Pelmevia.Tests
 			}
 			finally
 			{
-				Delete("ndc_products", "NDCPACKAGECODE", sNDC);
-				Delete("routes", "listing_seq_no", nListing);
-				Delete("packages", "listing_seq_no", nListing);
-				Delete("listings", "listing_seq_no", nListing);
-				Delete("firms", "label_code", sLabelCode);
+				Database.Delete("ndc_products", "NDCPACKAGECODE", sNDC);
+				Database.Delete("routes", "listing_seq_no", nListing);
+				Database.Delete("packages", "listing_seq_no", nListing);
+				Database.Delete("listings", "listing_seq_no", nListing);
+				Database.Delete("firms", "label_code", sLabelCode);
 			}
 		}
 
@@ -390,17 +386,6 @@ namespace Pelmevia.Tests
 					oInsert.AddColumnValue((string)aoColumnAndValue[i], (string)aoColumnAndValue[i + 1]);
 			}
 			oInsert.ExecuteSql();
-		}
-
-		private static void Delete(string sTable, string sColumn, object oValue)
-		{
-			WtSqlDelete oDelete = new WtSqlDelete();
-			oDelete.SetTableName(sTable);
-			if (oValue is int)
-				oDelete.AddWhereCriteria(sColumn, "=", (int)oValue);
-			else
-				oDelete.AddWhereCriteria(sColumn, "=", (string)oValue, true);
-			oDelete.ExecuteSql();
 		}
 
 		#endregion Test rows

@@ -15,6 +15,7 @@ using Pelmevia.Generated;
 using Pelmevia.Security;
 using Pelmevia.TemplateManager;
 using Xunit;
+using static Pelmevia.Tests.Fields;
 
 namespace Pelmevia.Tests
 {
@@ -36,10 +37,7 @@ namespace Pelmevia.Tests
 			Members.LoggedInEmployee = m_nOldEmployee;
 			foreach (int nUserId in m_anUsers)
 			{
-				WtSqlDelete oDelete = new WtSqlDelete();
-				oDelete.SetTableName("user_privileges");
-				oDelete.AddWhereCriteria("user_id", "=", nUserId);
-				oDelete.ExecuteSql();
+				Database.Delete("user_privileges", "user_id", nUserId);
 				Database.DeleteUser(nUserId);
 			}
 		}
@@ -117,16 +115,6 @@ namespace Pelmevia.Tests
 				}
 			});
 			return nDone;
-		}
-
-		private static T Field<T>(object oObject, string sName)
-		{
-			Type oType = oObject.GetType();
-			while (oType.GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
-			{
-				oType = oType.BaseType;
-			}
-			return (T)oType.GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(oObject);
 		}
 
 		private static void Click(Form oForm, string sButton)
@@ -212,18 +200,9 @@ namespace Pelmevia.Tests
 			return oResults.GetRowCount() == 1 ? WtUsers.PopulateObject(oResults, 0) : null;
 		}
 
-		private static WtAppOption ReadOption(string sCode)
-		{
-			WtAppOption oOption = new WtAppOption();
-			oOption.AddKeyField("code");
-			oOption.Code = sCode;
-			oOption.Retrieve();
-			return oOption;
-		}
-
 		private static void WriteOption(string sCode, bool bFlag, string sValue)
 		{
-			WtAppOption oOption = ReadOption(sCode);
+			WtAppOption oOption = Database.Option(sCode);
 			oOption.Flag = bFlag;
 			oOption.OptionValue = sValue;
 			oOption.Update();
@@ -263,7 +242,7 @@ namespace Pelmevia.Tests
 		public void TakingSecurityFromTheLastHolderWhileLoginIsRequiredIsRefusedAndNothingIsSaved()
 		{
 			WtUsers oUser = AddUser("security", "reports");
-			WtAppOption oLogin = ReadOption("100");
+			WtAppOption oLogin = Database.Option("100");
 			Members.EmployeeSecurity = new WtSecurity(WtSecurity.m_SuperUserId);
 			List<string> asShown = new List<string>();
 			List<int> anHolders = new List<int>();
@@ -488,7 +467,7 @@ namespace Pelmevia.Tests
 		public void OptionsAreSavedOnOKWithCodes6And13And302Clamped()
 		{
 			string[] asCodes = { "6", "13", "302" };
-			Dictionary<string, WtAppOption> htOld = asCodes.ToDictionary(s => s, ReadOption);
+			Dictionary<string, WtAppOption> htOld = asCodes.ToDictionary(s => s, Database.Option);
 			try
 			{
 				int nDone = Run("toolOptions_Click", On<DialogOptions>(o =>
@@ -500,9 +479,9 @@ namespace Pelmevia.Tests
 				}));
 
 				Assert.Equal(1, nDone);
-				Assert.Equal("4", ReadOption("6").OptionValue);
-				Assert.Equal("100", ReadOption("13").OptionValue);
-				Assert.Equal("25", ReadOption("302").OptionValue);
+				Assert.Equal("4", Database.Option("6").OptionValue);
+				Assert.Equal("100", Database.Option("13").OptionValue);
+				Assert.Equal("25", Database.Option("302").OptionValue);
 			}
 			finally
 			{
@@ -516,7 +495,7 @@ namespace Pelmevia.Tests
 		[Fact]
 		public void TurningLoginRequiredOnWhileNobodyHoldsSecurityIsRefused()
 		{
-			WtAppOption oLogin = ReadOption("100");
+			WtAppOption oLogin = Database.Option("100");
 			WtSqlSelect oHolders = new WtSqlSelect();
 			oHolders.AddFromTable("user_privileges");
 			oHolders.AddSelectColumn("user_id");
@@ -538,7 +517,7 @@ namespace Pelmevia.Tests
 				Assert.Equal(2, nDone);
 				Assert.Single(asShown);
 				Assert.StartsWith("Note: No changes have been saved.", asShown[0]);
-				Assert.Equal(oLogin.Flag, ReadOption("100").Flag);
+				Assert.Equal(oLogin.Flag, Database.Option("100").Flag);
 			}
 			finally
 			{

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NDDFInstallStandIn;
@@ -20,6 +19,7 @@ using Pelmevia.TemplateManager;
 using Pelmevia.Util.HTTPDownload;
 using UpdateServerStandIn;
 using Xunit;
+using static Pelmevia.Tests.Fields;
 
 namespace Pelmevia.Tests
 {
@@ -115,11 +115,6 @@ namespace Pelmevia.Tests
 			string sFile = Path.Combine(m_sRoot, sPath);
 			Directory.CreateDirectory(Path.GetDirectoryName(sFile));
 			File.WriteAllBytes(sFile, content);
-		}
-
-		private static T Field<T>(object oObject, string sName)
-		{
-			return (T)oObject.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(oObject);
 		}
 
 		/// <summary>
