@@ -2,8 +2,10 @@
  * Maps rows of the report_parameters table: three columns, registered in the constructor with no
  * identity column, and exposed as typed properties keyed by the column constants.
  * parameter_database and report_id are ints, and parameter_name is a string. Retrieval builds one
- * new object per result row through PopulateArray.
+ * new object per result row through PopulateArray, and Clone copies into a freshly constructed
+ * instance.
  */
+using System.Data.SqlClient;
 using Pelmevia;
 using Pelmevia.DataAccess;
 
@@ -131,6 +133,18 @@ namespace Pelmevia.Generated
 			return PopulateArray(WtDbConnectionMgr.ExecuteSql(GetRetrieveSql()));		
 		}
 
+		public WtReportParameters[] RetrieveArray(SqlConnection sqlConn, SqlTransaction sqlTran)
+		{
+			return PopulateArray(WtDbConnectionMgr.ExecuteSql(sqlConn, sqlTran, GetRetrieveSql()));		
+		}
+
+		public static WtReportParameters PopulateObject(WtSqlResults sqlResults, int nRow)
+		{
+			WtReportParameters obj = new WtReportParameters();
+			obj.Populate(sqlResults, nRow);
+			return obj;
+		}
+		
 		public static WtReportParameters[] PopulateArray(WtSqlResults sqlResults)
 		{
 			// The array length comes from RowCount, so zero rows gives an empty array rather than
@@ -143,6 +157,18 @@ namespace Pelmevia.Generated
 			}
 			return ary;	
 		}
+
+		public WtReportParameters Clone()
+		{
+			// The copy is built through the constructor, so it has all three columns registered
+			// before CopyFields is called with it.
+			WtReportParameters tableObj = new WtReportParameters();
+			CopyFields(tableObj);
+			return tableObj;
+		}
+		#endregion
+
+		#region Private Members
 		#endregion
 	}
 }
