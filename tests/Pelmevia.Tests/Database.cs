@@ -110,6 +110,32 @@ namespace Pelmevia.Tests
 			return oOption;
 		}
 
+		/// <summary>
+		/// A label template the test owns: its templates row (active, editable) and its
+		/// template_detail row (item "T-7", a 3 by 10 sheet). Returns the new template_id.
+		/// </summary>
+		public static int NewTemplate(string sName, string sFile)
+		{
+			WtTemplates oTemplate = new WtTemplates();
+			oTemplate.TemplateName = sName;
+			oTemplate.TemplateFile = sFile;
+			oTemplate.DateAdded = DateTime.Today;
+			oTemplate.Editable = 1;
+			oTemplate.RecordStatus = 1;
+			int nTemplateId = (int)oTemplate.Insert().GetValueAsDecimal(0, 0);
+
+			WtTemplateDetail oDetail = new WtTemplateDetail();
+			oDetail.TemplateId = nTemplateId;
+			oDetail.ItemNo = "T-7";
+			oDetail.ItemDescription = "test sheet";
+			oDetail.Across = 3;
+			oDetail.Down = 10;
+			oDetail.LabelType = 0;
+			oDetail.RecordStatus = 1;
+			oDetail.Insert();
+			return nTemplateId;
+		}
+
 		public static void DeleteUser(int nUserId)
 		{
 			Delete("users", "user_id", nUserId);

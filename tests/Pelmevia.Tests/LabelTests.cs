@@ -81,24 +81,8 @@ namespace Pelmevia.Tests
 				}
 			}
 
-			WtTemplates oTemplate = new WtTemplates();
-			oTemplate.TemplateName = sName;
-			oTemplate.TemplateFile = sFile.Replace('/', '\\');
-			oTemplate.DateAdded = DateTime.Now;
-			oTemplate.Editable = 1;
-			oTemplate.RecordStatus = 1;
-			int nTemplateId = (int)oTemplate.Insert().GetValueAsDecimal(0, 0);
+			int nTemplateId = Database.NewTemplate(sName, sFile.Replace('/', '\\'));
 			m_anTemplates.Add(nTemplateId);
-
-			WtTemplateDetail oDetail = new WtTemplateDetail();
-			oDetail.TemplateId = nTemplateId;
-			oDetail.ItemNo = "T-7";
-			oDetail.ItemDescription = "test sheet";
-			oDetail.Across = 3;
-			oDetail.Down = 10;
-			oDetail.LabelType = 0;
-			oDetail.RecordStatus = 1;
-			oDetail.Insert();
 
 			WtTemplateLabel oMaster = new WtTemplateLabel();
 			oMaster.TemplateId = nTemplateId;

@@ -56,23 +56,7 @@ namespace Pelmevia.Tests
 			m_oApprover = NewUser("print_drugs", "approval");
 
 			string sFile = Database.UniqueName("Printing") + ".lab";
-			WtTemplates oTemplate = new WtTemplates();
-			oTemplate.TemplateName = sFile;
-			oTemplate.TemplateFile = sFile;
-			oTemplate.DateAdded = DateTime.Today;
-			oTemplate.Editable = 1;
-			oTemplate.RecordStatus = 1;
-			m_nTemplateId = (int)oTemplate.Insert().GetValueAsDecimal(0, 0);
-
-			WtTemplateDetail oDetail = new WtTemplateDetail();
-			oDetail.TemplateId = m_nTemplateId;
-			oDetail.ItemNo = "TEST-30";
-			oDetail.ItemDescription = "test sheet";
-			oDetail.Across = 3;
-			oDetail.Down = 10;
-			oDetail.LabelType = 0;
-			oDetail.RecordStatus = 1;
-			oDetail.Insert();
+			m_nTemplateId = Database.NewTemplate(sFile, sFile);
 
 			WtTemplateLabel oDrug = new WtTemplateLabel();
 			oDrug.TemplateId = m_nTemplateId;
