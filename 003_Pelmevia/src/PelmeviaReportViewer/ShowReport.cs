@@ -320,7 +320,7 @@ namespace Pelmevia.PelmeviaReportViewer{
                     OpenFileDialog1.CheckFileExists=true;
                     OpenFileDialog1.CheckPathExists=true;
                     OpenFileDialog1.DefaultExt=".rpt";
-                    OpenFileDialog1.Filter="Filter";
+                    OpenFileDialog1.Filter="Report files (*.rpt)|*.rpt";
                     OpenFileDialog1.Title="Browse";
                     DialogResult dlgResult=OpenFileDialog1.ShowDialog();
                     if (dlgResult==DialogResult.OK)
@@ -603,9 +603,9 @@ namespace Pelmevia.PelmeviaReportViewer{
 			CrystalDecisions.CrystalReports.Engine.ReportObject reportObject;
 			string subRepName= "";
 			CrystalDecisions.CrystalReports.Engine.SubreportObject subReport;
-			// Placeholder instance, replaced by the first subreport opened and never used if the
-			// report has none.
-			ReportDocument subRepDoc=new ReportDocument();
+			// Stays null until the first subreport is opened, and is never used if the report
+			// has none.
+			ReportDocument subRepDoc=null;
 			// Visits every object in every section, so subreports anywhere in the layout are
 			// found.
 			for (int n =0; n < crReport.ReportDefinition.Sections.Count; n++) 
