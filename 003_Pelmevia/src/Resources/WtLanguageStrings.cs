@@ -23,7 +23,7 @@ namespace Pelmevia.Resources
 		/// name in front.
 		/// </summary>
 		public const string DIALOG_FIND_ADVANCED_IS_NULL = " IS NULL ";
-		public const string DIALOG_FIND_ADVANCED_IS_NOT_NULL = "IS NOT NULL ";
+		public const string DIALOG_FIND_ADVANCED_IS_NOT_NULL = " IS NOT NULL ";
 		//EditFilterLabel.cs
 		public const string DIALOG_EDITFILTERLABEL_TITLE = "Edit Filter Label";
 		public const string DIALOG_EDITFILTERLABEL_BTN_SAVE = "&Save";
