@@ -375,6 +375,7 @@ namespace Pelmevia.TemplateManager
                 {
                     tbAppDatabaseVersion.Text = "Error";
                     tbNDCDatabaseVersion.Text = "Error";
+                    tbTemplatesVersion.Text = "Error";
                 }
                 tbApplicationVersion.Text = Members.m_sAppVersion;
 
