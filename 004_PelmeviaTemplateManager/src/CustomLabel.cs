@@ -81,6 +81,8 @@ namespace Pelmevia.TemplateManager
                 {
                     // Discard the edits by restoring the original label.
                     this.tbNewLabel.Text = m_OldLabel;
+                    bExitHandled = true;
+                    this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                 }
                 else
                 {
