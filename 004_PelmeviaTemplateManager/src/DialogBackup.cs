@@ -214,7 +214,9 @@ namespace Pelmevia.TemplateManager
         {
             WtAppOption oOption = new WtAppOption();
             oOption.AddKeyField("code");
+            oOption.AddKeyField("company_id");
             oOption.Code = "401";
+            oOption.CompanyId = Members.CompanyID;
             if (oOption.Retrieve())
             {
                 tbLocation.Text = oOption.OptionValue;
@@ -401,12 +403,13 @@ namespace Pelmevia.TemplateManager
                         if (!PelmeviaMisc.IsValidFileName(tbLocation.Text.Trim()))
                         {
                             MessageBox.Show("Invalid file name", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                            bResult = false;
                             return;
                         }
                         // The extension test ignores case. The .bkp is added to the text box
                         // itself so the completed name is visible, and the path is built from the
                         // trimmed text.
-                        if (!tbLocation.Text.EndsWith(".bkp", true, null))
+                        if (!tbLocation.Text.Trim().EndsWith(".bkp", true, null))
                         {
                             tbLocation.Text += ".bkp";
                         }
@@ -423,6 +426,7 @@ namespace Pelmevia.TemplateManager
                             // true, so nothing is restored.
                             if (CheckForConnections())
                             {
+                                bResult = false;
                                 return;
                             }
 
@@ -430,8 +434,8 @@ namespace Pelmevia.TemplateManager
                             if (bResult)
                             {
                                 // Saved because the fallbacks below overwrite the shared
-                                // connection string; it is put back only once a connection
-                                // succeeds.
+                                // connection string; it is put back once the connection
+                                // attempts end.
                                 string sOriginalConnection = WtDbConnectionMgr.ConnectionString;
                                 try
                                 {
@@ -445,12 +449,12 @@ namespace Pelmevia.TemplateManager
                                 {
                                     // Reached when the probe throws. The next attempt points the
                                     // shared connection string at master on the configured server
-                                    // under a fixed administrative login, then re-links the users
+                                    // under the current Windows login, then re-links the users
                                     // with it.
                                     PelmeviaLogger.Log(WtLogLevel.Info, "Restore Database: Connection attempt for dbTracker failed");
                                     string sServer = Members.DatabaseServer;
                                     string sBaseConnection = "data source=" + sServer + ";initial catalog=master;persist security info=False;workstation id=Pelmevia Technologies;packet size=4096;";
-                                    string sConnection = sBaseConnection + "user id=sa;pwd=<sa_password>;";
+                                    string sConnection = sBaseConnection + "integrated security=SSPI;";
                                     WtDbConnectionMgr.ConnectionString = sConnection;
                                     try
                                     {
@@ -459,7 +463,7 @@ namespace Pelmevia.TemplateManager
                                     }
                                     catch (Exception)
                                     {
-                                        PelmeviaLogger.Log(WtLogLevel.Info, "Connection attempt for sa failed");
+                                        PelmeviaLogger.Log(WtLogLevel.Info, "Connection attempt with Windows login failed");
                                         bool bRetry = true;
                                         // Keeps prompting until a supplied login re-links the
                                         // users or the prompt is cancelled. Each attempt swaps the
@@ -495,6 +499,7 @@ namespace Pelmevia.TemplateManager
                                                 bRetry = false;
                                                 bConnected = false;
                                             }
+                                            oLogin.Dispose();
                                         }
                                     }
                                 }
@@ -506,6 +511,8 @@ namespace Pelmevia.TemplateManager
                                 }
                                 else
                                 {
+                                    WtDbConnectionMgr.ConnectionString = sOriginalConnection;
+                                    bResult = false;
                                     MessageBox.Show(RestoreFailedMessage, "Restore");
                                 }
                             }

@@ -139,28 +139,30 @@ namespace Pelmevia.Tests
 		}
 
 		[Fact]
-		public void ARestoreWhoseProbeFailsReLinksTheUsersAsSaAndPutsTheConnectionBack()
+		public void ARestoreWhoseProbeFailsReLinksTheUsersWithATypedAdministratorLoginAndPutsTheConnectionBack()
 		{
 			BackUpADatabaseWithoutTables("empty.bkp");
 			string sConnection = WtDbConnectionMgr.ConnectionString;
 
-			List<string> asShown = RunMenu("restoreToolStripMenuItem_Click", new[] { "empty.bkp" }, null);
+			List<string> asShown = RunMenu("restoreToolStripMenuItem_Click", new[] { "empty.bkp" }, new[] { new[] { "sa", "<sa_password>" } });
 
-			// The restored database has no globals table: the probe fails, the users are re-linked
-			// as sa, and only the version check after it finds the table missing.
-			Assert.Equal(3, asShown.Count);
+			// The restored database has no globals table: the probe fails, the Windows login is
+			// refused, the users are re-linked with the login typed at the prompt, and only the
+			// version check after it finds the table missing.
+			Assert.Equal(4, asShown.Count);
 			Assert.Equal(ConfirmRestore, asShown[0]);
-			Assert.Equal("Restore: Restore Succeeded", asShown[1]);
-			Assert.StartsWith("Restore: Restore Failed exception: ", asShown[2]);
-			Assert.Contains("globals", asShown[2]);
+			Assert.Equal("Database Login", asShown[1]);
+			Assert.Equal("Restore: Restore Succeeded", asShown[2]);
+			Assert.StartsWith("Restore: Restore Failed exception: ", asShown[3]);
+			Assert.Contains("globals", asShown[3]);
 			Assert.Equal(sConnection, WtDbConnectionMgr.ConnectionString);
 		}
 
 		[Fact]
-		public void WhenSaCannotReLinkTheUsersTheRestoreAsksForAnAdministratorLoginUntilCancelled()
+		public void WhenTheWindowsLoginCannotReLinkTheUsersTheRestoreAsksForAnAdministratorLoginUntilCancelled()
 		{
 			BackUpADatabaseWithoutTables("empty.bkp");
-			// A server that drops every connection: sa and any typed login fail on it.
+			// A server that drops every connection: the Windows login and any typed login fail on it.
 			TcpListener oRefusing = new TcpListener(IPAddress.Loopback, 0);
 			oRefusing.Start();
 			Thread oDropper = new Thread(() =>
