@@ -264,7 +264,7 @@ namespace Pelmevia.TemplateManager
             "September",
             "October",
             "November",
-            "Decembre"} );
+            "December"} );
 			this.cboMonth.Location = new System.Drawing.Point(15, 153);
 			this.cboMonth.Name = "cboMonth";
 			this.cboMonth.Size = new System.Drawing.Size( 205, 21 );
