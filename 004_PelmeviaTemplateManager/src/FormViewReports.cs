@@ -669,8 +669,8 @@ namespace Pelmevia.TemplateManager
 
                 case (int)WtReportParameters.ParameterTypes.Group:
                     groupBoxCriteria.Visible = true;
-                    lblEmployee.Visible = true;
-                    cboEmployees.Visible = true;
+                    lblGroup.Visible = true;
+                    cboGroups.Visible = true;
                     break;
 
                 case (int)WtReportParameters.ParameterTypes.AbsenceCode:
