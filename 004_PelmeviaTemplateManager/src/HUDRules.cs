@@ -170,7 +170,7 @@ namespace Pelmevia.TemplateManager
                 if (iCnt > 0)
                     sResults = sResults + ",";
 
-                sResults = sResults + "'" + s + "'";
+                sResults = sResults + "'" + (s ?? string.Empty).Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\x22") + "'";
                 iCnt++;
             }
 
