@@ -626,7 +626,7 @@ namespace Pelmevia.TemplateManager
                     WtAppOption objWtAppOption = new WtAppOption();
                     objWtAppOption.AddKeyField("code");
                     objWtAppOption.Code = "100";
-                    objWtAppOption.Flag = false;
+                    objWtAppOption.Flag = value;
                     objWtAppOption.Update();
                 }
                 catch (Exception Ex)
