@@ -223,6 +223,8 @@ namespace Pelmevia.TemplateManager
 
 		private void toolStripSave_Click(object sender, System.EventArgs e)
 		{
+			if (tbName.Text.Length == 0)
+				return;
 			DialogResult = DialogResult.OK;
 			this.Close();
 		}
