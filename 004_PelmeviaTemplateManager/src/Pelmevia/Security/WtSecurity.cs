@@ -211,7 +211,9 @@ namespace Pelmevia.Security
         /// </summary>
         public int GetCompanyId()
         {
-            if (!m_bInited && m_nUserId != m_SuperUserId)
+            if (m_nUserId == m_SuperUserId)
+                m_nCompanyId = 1;
+            else if (!m_bInited)
                 Init();
             return m_nCompanyId;
         }
