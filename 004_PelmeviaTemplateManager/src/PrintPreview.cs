@@ -130,7 +130,8 @@ namespace Pelmevia.TemplateManager
         {
             m_bPreview = false;
             Print();
-            this.DialogResult = DialogResult.OK;
+            if (this.DialogResult != DialogResult.Abort)
+                this.DialogResult = DialogResult.OK;
             Close();
         }
 
@@ -181,6 +182,8 @@ namespace Pelmevia.TemplateManager
                 {
                     m_sqlTran.Rollback();
                     PelmeviaLogger.Log(WtLogLevel.ERROR, "Failed in the DrugRules.Print()");
+                    this.DialogResult = DialogResult.Abort;
+                    Close();
                 }
                 else
                 {
@@ -293,7 +296,7 @@ namespace Pelmevia.TemplateManager
         }   
 
         /// <summary>
-        /// Rolls back but, unlike Failing, leaves the form open.
+        /// Rolls back and, like Failing, closes the form with Abort.
         /// </summary>
         private void axprintPreview1_PrintingFailed(object sender, EventArgs e)
         {
@@ -302,6 +305,8 @@ namespace Pelmevia.TemplateManager
             // change the cursor from hour glass
             this.Cursor = Cursors.Default;
             m_sqlTran.Rollback();
+            this.DialogResult = DialogResult.Abort;
+            Close();
         }
 
         /// <summary>
