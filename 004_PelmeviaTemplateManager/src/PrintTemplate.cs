@@ -1232,9 +1232,10 @@ namespace Pelmevia.TemplateManager {
 						"Save?"
 						, MessageBoxButtons.YesNoCancel);
 				if (dr == DialogResult.Yes) {
-					Save();
-					this.DialogResult = DialogResult.OK;
-					this.Close();
+					if (Save()) {
+						this.DialogResult = DialogResult.OK;
+						this.Close();
+					}
 				} else if (dr == DialogResult.No) {
 					// Clearing the flag first stops PrintTemplate_FormClosing from asking the same
 					// question again during Close.
@@ -1382,8 +1383,9 @@ namespace Pelmevia.TemplateManager {
 				if (nDrugId > 0) {
 					m_bDirty = false;
 					bSuccess = true;
-					// After a save, the template detail is read again and the chosen printer is
-					// stored on the saved row, so LoadAvailPrinterList selects it next time;
+					// After a save, the saved drug id is kept as the template detail's TemplateId,
+					// where TemplateList reads it back to select the new row, and the chosen printer
+					// is stored on the saved row, so LoadAvailPrinterList selects it next time;
 					// ClearDirty then disables the save button.
 					m_dbTemplateDetail.AddKeyField("template_id");
 					m_dbTemplateDetail.TemplateId = nDrugId;
@@ -1602,7 +1604,7 @@ namespace Pelmevia.TemplateManager {
 				tbCustom2.Text = "";
 				checkCustom2.Checked = false;
 				m_dbTemplateLabel.Custom2Name = lblCustom2.Text;
-				m_dbTemplateLabel.Custom2 = "Custom 2";
+				m_dbTemplateLabel.Custom2 = "";
 			} else {
 				lblCustom2.Text = "Logged In User Name";
 				tbCustom2.Text = "<Logged In User Name>";

@@ -509,6 +509,30 @@ namespace Pelmevia.Tests
 			Assert.True((DateTime.Now - DateTime.Parse(sCustom3)).TotalMinutes < 5);
 		}
 
+		[Fact]
+		public void TurningTheUserFieldOffAgainSavesAnEmptyCustom2()
+		{
+			int nDrugId = NewDrug(NewTemplate(Database.UniqueName("T7-")), Database.UniqueName("User off "));
+			UiThread.Run(() =>
+			{
+				using (PrintTemplate oDialog = new PrintTemplate(PrintTemplate.Mode.Edit, nDrugId))
+				{
+					oDialog.Show();
+					using (Answers oAnswers = new Answers(null, oDialog))
+					{
+						Click(oDialog, "btnUser_Click");
+						Click(oDialog, "btnUser_Click");
+						Click(oDialog, "btnPrint_Click");
+						Assert.Equal(new[] { "Save Successful" }, oAnswers.Shown);
+					}
+				}
+			});
+
+			WtTemplateLabel oDrug = Drug(nDrugId);
+			Assert.Equal("Custom 2", oDrug.Custom2Name);
+			Assert.Equal("", oDrug.Custom2);
+		}
+
 		/// <summary>
 		/// Serialises the drug through the Serialize button and its dialog, saves it, and prints it
 		/// through DrugRules.Print in one committed transaction. Returns the serial texts of the
