@@ -286,6 +286,7 @@ namespace Pelmevia.TemplateManager
             }
 
             Refresh();
+            Application.DoEvents();
         }
 
         #endregion ProgressIncrement()
