@@ -122,14 +122,16 @@ namespace Pelmevia.TemplateManager
             // and columns later added to the view are searched too.
             WtSqlResults TableColumns = WtDbConnectionMgr.ExecuteSql("select * from vNDCList where 1=2");
 
+            string sAndMarker = Guid.NewGuid().ToString("N");
+            string sMarkedValue = (sValue ?? "").Replace(" and ", sAndMarker);
             for (int i = 0; i < TableColumns.ColumnCount; i++)
             {
-                Statement.AddWhereCriteria(TableColumns.GetColumnName(i), "like", "%" + sValue + "%");
+                Statement.AddWhereCriteria(TableColumns.GetColumnName(i), "like", "%" + sMarkedValue + "%");
             }
 
             Statement.SetOrderBy("PROPRIETARYNAME");
-            // replace " and " with " or "
-            WtSqlResults Results = WtDbConnectionMgr.ExecuteSql(Statement.ToSqlString().Replace(" and "," or "));
+            // replace " and " with " or ", then restore " and " inside the search value
+            WtSqlResults Results = WtDbConnectionMgr.ExecuteSql(Statement.ToSqlString().Replace(" and "," or ").Replace(sAndMarker, " and "));
             return Results;
         }
 

@@ -256,6 +256,28 @@ namespace Pelmevia.Tests
 			}
 		}
 
+		[Fact]
+		public void AToolbarSearchForTextWithAndInItFindsTheListingThatHoldsThatText()
+		{
+			string sNDC = "9" + new Random().Next(1000, 9999) + "-456-01";
+			Insert("ndc_products", "NDCPACKAGECODE", sNDC, "PROPRIETARYNAME", "Sodium and Potassium Chloride");
+			try
+			{
+				string[] asFound = null;
+				FromToolbar(oSearch =>
+				{
+					Search(oSearch, "toolStripNDCNumber", "btnSearchNDC", "txtSearchValue", "Sodium and Potassium");
+					asFound = Column(oSearch, "NDCPACKAGECODE");
+				});
+
+				Assert.Equal(new[] { sNDC }, asFound);
+			}
+			finally
+			{
+				Database.Delete("ndc_products", "NDCPACKAGECODE", sNDC);
+			}
+		}
+
 		#endregion Stand-alone search (toolbar NDC Search)
 
 		#region Picking a listing
