@@ -2074,6 +2074,7 @@ namespace Pelmevia.TemplateManager
                 contextEdit.Enabled = false;
                 contextCopy.Enabled = false;
                 contextInvalidate.Enabled = editPriv;
+                toolStripInactivate.Enabled = editPriv;
             }
             // The same button and context item mean Deactivate in the active view and Reactivate
             // in the inactive view. This matches the status inversion in
