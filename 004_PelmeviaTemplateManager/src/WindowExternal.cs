@@ -41,6 +41,7 @@ namespace Pelmevia.TemplateManager
         {
             DialogBackup di = new DialogBackup(DialogBackup.DialogType.Backup);
             di.ShowDialog();
+            di.Dispose();
             Members.UpdateGlobalsLastUserBackup();
         }
 
@@ -48,6 +49,7 @@ namespace Pelmevia.TemplateManager
         {
             PrintHistory ph = new PrintHistory(PrintHistory.eShow.Approvals);
             ph.ShowDialog();
+            ph.Dispose();
         }
 
         public void OnGoWeb(string s)
