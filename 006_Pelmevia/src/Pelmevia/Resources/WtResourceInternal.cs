@@ -40,7 +40,7 @@ namespace Pelmevia.Resources
 
             IntPtr hicon = bmp.GetHicon();
             
-            m_iDefault = Image.FromHbitmap(bmp.GetHbitmap());
+            m_iDefault = bmp;
             m_iconDefault = Icon.FromHandle(hicon);
             return;
         }
