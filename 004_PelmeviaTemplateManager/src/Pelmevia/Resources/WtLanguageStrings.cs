@@ -95,7 +95,7 @@ namespace Pelmevia.Resources
     public const string DIALOG_FIND_ADVANCED_NOT_LIKE = " NOT LIKE ";
 	public const string DIALOG_FIND_ADVANCED_LIKE = " LIKE ";
 	public const string DIALOG_FIND_ADVANCED_IS_NULL = " IS NULL ";
-	public const string DIALOG_FIND_ADVANCED_IS_NOT_NULL = "IS NOT NULL ";
+	public const string DIALOG_FIND_ADVANCED_IS_NOT_NULL = " IS NOT NULL ";
 	
 	public const string DIALOG_EDITFILTERLABEL_TITLE = "Edit Filter Label";
 
