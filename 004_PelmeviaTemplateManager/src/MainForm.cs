@@ -1565,6 +1565,7 @@ namespace Pelmevia.TemplateManager
 			{
 				DialogBackup frmBK = new DialogBackup(DialogBackup.DialogType.Backup);				
 				frmBK.ShowDialog();
+				frmBK.Dispose();
 
 				Members.UpdateGlobalsLastUserBackup(); //LastUserBackup DateTime 
 			}
@@ -1585,6 +1586,7 @@ namespace Pelmevia.TemplateManager
 			{
 				DialogBackup frmRS = new DialogBackup(DialogBackup.DialogType.Restore);				
 				frmRS.ShowDialog();
+				frmRS.Dispose();
 			}
 			catch (Exception ex) 
 			{

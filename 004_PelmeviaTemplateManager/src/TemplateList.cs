@@ -1592,6 +1592,7 @@ namespace Pelmevia.TemplateManager
         {
             PrintHistory history = new PrintHistory(PrintHistory.eShow.Approvals);
             history.ShowDialog(this);
+            history.Dispose();
         }
 
         /// <summary>
@@ -1656,6 +1657,7 @@ namespace Pelmevia.TemplateManager
             {
                 PrintHistory history = new PrintHistory(PrintHistory.eShow.History);
                 history.ShowDialog(this);
+                history.Dispose();
             }
             catch (Exception ex)
             {
