@@ -1,6 +1,6 @@
 -- dbTracker.sql
 -- Schema and seed rows of the dbTracker database: every table used by the generated classes
--- (001_PelmeviaGenerated) or by the SQL written in the program (004), the vNDCList view, and the
+-- (Pelmevia.Generated) or by the SQL written in the program, the vNDCList view, and the
 -- rows the program needs to start and run. Run once against an empty dbTracker database.
 -- Conventions: flags are char(1) 'T'/'F'. Dates are datetime, NULL when unknown.
 -- Identity columns are the ones the generated classes name. Every other column allows NULL.
