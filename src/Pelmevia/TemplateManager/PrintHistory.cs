@@ -96,24 +96,24 @@ namespace Pelmevia.TemplateManager
         /// </summary>
         private bool CanApprove()
         {
-            bool flag = false;
+            bool bApproved = false;
             if (this.m_bCanApprove)
             {
-                flag = true;
+                bApproved = true;
                 this.m_nApprovedBy = Members.LoggedInEmployee;
-                return flag;
+                return bApproved;
             }
             // The login dialog is created once and shown again on each pass, so a failed attempt
             // re-prompts instead of ending the action.
             WtLogin login = new WtLogin(true);
-            bool flag2 = false;
-            while (!flag2)
+            bool bDone = false;
+            while (!bDone)
             {
-                // Any result other than OK ends the loop with flag still false, so the calling
+                // Any result other than OK ends the loop with bApproved still false, so the calling
                 // action does nothing.
                 if (login.ShowDialog() != DialogResult.OK)
                 {
-                    flag2 = true;
+                    bDone = true;
                     continue;
                 }
                 string userLogon = login.tbUser.Text;
@@ -142,8 +142,8 @@ namespace Pelmevia.TemplateManager
                 privileges.SecurityCode = "approval";
                 if (privileges.Retrieve())
                 {
-                    flag2 = true;
-                    flag = true;
+                    bDone = true;
+                    bApproved = true;
                     // The approver recorded is the user who signed in here, not the employee
                     // running the application.
                     this.m_nApprovedBy = users.UserId;
@@ -151,7 +151,7 @@ namespace Pelmevia.TemplateManager
                 }
                 MessageBox.Show("The Login and Password was correct but that login does not have approval rights.");
             }
-            return flag;
+            return bApproved;
         }
 
         /// <summary>
@@ -875,12 +875,12 @@ namespace Pelmevia.TemplateManager
                 {
                     // Turns the stored approval_type codes into text: 0 Pending, 1 Approved, 2
                     // Rejected. toolStripApprove_Click writes 1.
-                    Hashtable hashtable3 = new Hashtable();
-                    hashtable3.Add("0", "Pending");
-                    hashtable3.Add("1", "Approved");
-                    hashtable3.Add("2", "Rejected");
-                    string str2 = Members.BuildCaseSelect("approval_type", hashtable3);
-                    select.AddSelectColumn(str2);
+                    Hashtable htApprovalTypes = new Hashtable();
+                    htApprovalTypes.Add("0", "Pending");
+                    htApprovalTypes.Add("1", "Approved");
+                    htApprovalTypes.Add("2", "Rejected");
+                    string sApprovalCase = Members.BuildCaseSelect("approval_type", htApprovalTypes);
+                    select.AddSelectColumn(sApprovalCase);
                 }
                 select.AddSelectColumn("rejected_comment");
                 select.AddFromTable("users");
@@ -987,12 +987,12 @@ namespace Pelmevia.TemplateManager
             // If no range is stored, the defaults cover the last seven days up to today.
             string strStart = PelmeviaRegistry.GetCurrentUserRegistryValueAsString("Options", "Approve Filter Start", DateTime.Today.AddDays(-7.0).ToShortDateString());
             string strEnd = PelmeviaRegistry.GetCurrentUserRegistryValueAsString("Options", "Approve Filter End", DateTime.Today.ToShortDateString());
-            DateTime dateTime = DateTime.Today.AddDays(-7.0);
-            DateTime time2 = DateTime.Today;
-            DateTime.TryParse(strStart, out dateTime);
-            DateTime.TryParse(strEnd, out time2);
-            this.dtFrom.Value = dateTime;
-            this.dtTo.Value = time2;
+            DateTime dtStart = DateTime.Today.AddDays(-7.0);
+            DateTime dtEnd = DateTime.Today;
+            DateTime.TryParse(strStart, out dtStart);
+            DateTime.TryParse(strEnd, out dtEnd);
+            this.dtFrom.Value = dtStart;
+            this.dtTo.Value = dtEnd;
             // The end date is moved forward to today when the stored end is earlier. Example: a
             // range saved as 3/1 to 3/5 and reopened on 3/9 becomes 3/1 to 3/9.
             if (this.dtTo.Value < DateTime.Today)
@@ -1047,16 +1047,16 @@ namespace Pelmevia.TemplateManager
             this.m_nFirstSelectedPrintId = -1;
             if (this.wtPrintHistoryList.SelectedItems.Count > 0)
             {
-                bool flag = false;
-                int num = 0;
-                while (!flag && (num < this.wtPrintHistoryList.SelectedItems.Count))
+                bool bFound = false;
+                int nItem = 0;
+                while (!bFound && (nItem < this.wtPrintHistoryList.SelectedItems.Count))
                 {
-                    if (this.wtPrintHistoryList.SelectedItems[num].GetRow().RowType == RowType.Record)
+                    if (this.wtPrintHistoryList.SelectedItems[nItem].GetRow().RowType == RowType.Record)
                     {
-                        this.m_nFirstSelectedPrintId = (int) this.wtPrintHistoryList.SelectedItems[num].GetRow().Cells["print_id"].Value;
-                        flag = true;
+                        this.m_nFirstSelectedPrintId = (int) this.wtPrintHistoryList.SelectedItems[nItem].GetRow().Cells["print_id"].Value;
+                        bFound = true;
                     }
-                    num++;
+                    nItem++;
                 }
             }
         }
@@ -1069,8 +1069,8 @@ namespace Pelmevia.TemplateManager
         private void toolStripApprove_Click(object sender, EventArgs e)
         {
             WtPrintHistory history;
-            int num = 0;
-            int num2 = 0;
+            int nAlreadyApproved = 0;
+            int nNotFound = 0;
             if (this.CanApprove())
             {
                 for (int i = 0; i < this.wtPrintHistoryList.SelectedItems.Count; i++)
@@ -1079,14 +1079,14 @@ namespace Pelmevia.TemplateManager
                     // rows are processed.
                     if (this.wtPrintHistoryList.SelectedItems[i].GetRow().RowType == RowType.Record)
                     {
-                        int num3 = (int) this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["print_id"].Value;
+                        int nPrintId = (int) this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["print_id"].Value;
                         DateTime time = (DateTime) this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["print_date"].Value;
                         history = new WtPrintHistory();
                         // print_id and print_date together are the key for Retrieve, so both are
                         // read from the grid row.
                         history.AddKeyField("print_id");
                         history.AddKeyField("print_date");
-                        history.PrintId = num3;
+                        history.PrintId = nPrintId;
                         history.PrintDate = time;
                         if (history.Retrieve())
                         {
@@ -1102,19 +1102,19 @@ namespace Pelmevia.TemplateManager
                             }
                             else
                             {
-                                num++;
+                                nAlreadyApproved++;
                             }
                             continue;
                         }
-                        num2++;
+                        nNotFound++;
                         PelmeviaLogger.Log(WtLogLevel.WARN, "Error approving: (Print id) " + history.PrintId);
                     }
                 }
                 // Only the count of already approved rows is shown. Rows that could not be loaded
                 // are logged as warnings.
-                if (num > 0)
+                if (nAlreadyApproved > 0)
                 {
-                    MessageBox.Show("Some of the labels you selected were already approved and were not updated. " + num.ToString(), "Already Approved");
+                    MessageBox.Show("Some of the labels you selected were already approved and were not updated. " + nAlreadyApproved.ToString(), "Already Approved");
                 }
                 this.ListRefresh();
             }
@@ -1149,20 +1149,20 @@ namespace Pelmevia.TemplateManager
         private void toolStripReject_Click(object sender, EventArgs e)
         {
             WtPrintHistory history;
-            int num = 0;
-            int num2 = 0;
+            int nAlreadyRejected = 0;
+            int nNotFound = 0;
             if (this.CanApprove())
             {
                 for (int i = 0; i < this.wtPrintHistoryList.SelectedItems.Count; i++)
                 {
                     if (this.wtPrintHistoryList.SelectedItems[i].GetRow().RowType == RowType.Record)
                     {
-                        int num3 = (int) this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["print_id"].Value;
+                        int nPrintId = (int) this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["print_id"].Value;
                         DateTime time = (DateTime) this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["print_date"].Value;
                         history = new WtPrintHistory();
                         history.AddKeyField("print_id");
                         history.AddKeyField("print_date");
-                        history.PrintId = num3;
+                        history.PrintId = nPrintId;
                         history.PrintDate = time;
                         if (history.Retrieve())
                         {
@@ -1170,7 +1170,7 @@ namespace Pelmevia.TemplateManager
                             // not kept when the dialog gives a new one.
                             history.RejectedComment = "";
                             RejectComment comment = new RejectComment();
-                            comment.propInfoText = string.Format("Print Id: {0}\nPrint Date: {1}\nDrug Name: {2}", num3.ToString(), time.ToString(), this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["drug_name"].Value);
+                            comment.propInfoText = string.Format("Print Id: {0}\nPrint Date: {1}\nDrug Name: {2}", nPrintId.ToString(), time.ToString(), this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["drug_name"].Value);
                             // Cancelling the reason dialog ends the whole method: prints already
                             // handled in this loop keep their new state, the rest are untouched,
                             // and the refresh below is skipped.
@@ -1185,17 +1185,17 @@ namespace Pelmevia.TemplateManager
                             }
                             if (DrugRules.RejectPrint(history) <= 0)
                             {
-                                num++;
+                                nAlreadyRejected++;
                             }
                             continue;
                         }
-                        num2++;
+                        nNotFound++;
                         PelmeviaLogger.Log(WtLogLevel.WARN, "Error rejecting: (Print id) " + history.PrintId);
                     }
                 }
-                if (num > 0)
+                if (nAlreadyRejected > 0)
                 {
-                    MessageBox.Show("Some of the labels you selected were already rejected and were not updated. " + num.ToString(), "Already Rejected");
+                    MessageBox.Show("Some of the labels you selected were already rejected and were not updated. " + nAlreadyRejected.ToString(), "Already Rejected");
                 }
                 this.ListRefresh();
             }
@@ -1211,10 +1211,10 @@ namespace Pelmevia.TemplateManager
         {
             WtPrintHistory history;
             WtTemplateLabel label;
-            bool flag = false;
+            bool bRejectOnReprint = false;
             if ((MessageBox.Show("You are about to reprint. Do you want to also reject the previous prints after the reprint? Click Yes to allow reject of previous prints on reprint, or No to perform the Reprint only and reject the previous prints later.", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes) && this.CanApprove())
             {
-                flag = true;
+                bRejectOnReprint = true;
             }
             for (int i = 0; i < this.wtPrintHistoryList.SelectedItems.Count; i++)
             {
@@ -1222,12 +1222,12 @@ namespace Pelmevia.TemplateManager
                 {
                     // Rows whose print record cannot be loaded again are skipped without a
                     // message.
-                    int num2 = (int) this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["print_id"].Value;
+                    int nPrintId = (int) this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["print_id"].Value;
                     DateTime time = (DateTime) this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["print_date"].Value;
                     history = new WtPrintHistory();
                     history.AddKeyField("print_id");
                     history.AddKeyField("print_date");
-                    history.PrintId = num2;
+                    history.PrintId = nPrintId;
                     history.PrintDate = time;
                     if (!history.Retrieve())
                     {
@@ -1244,20 +1244,20 @@ namespace Pelmevia.TemplateManager
                         PrintPreview preview = new PrintPreview();
                         preview.propDrugId = history.DrugId;
                         preview.propReprint = true;
-                        preview.propInPrintId = num2;
+                        preview.propInPrintId = nPrintId;
                         preview.propSerialDrug = label;
                         // Order 0 with start row and column 1 make the reprint start at the first
                         // label position.
                         preview.propOrder = 0;
                         preview.propStartRow = 1;
                         preview.propStartColumn = 1;
-                        if (flag)
+                        if (bRejectOnReprint)
                         {
                             // A reject reason is asked for each print only when the batch chose to
                             // reject. Cancelling ends the method, skipping the remaining rows and
                             // the refresh.
                             RejectComment comment = new RejectComment();
-                            comment.propInfoText = string.Format("Print Id: {0}\nPrint Date: {1}\nDrug Name: {2}", num2.ToString(), time.ToString(), this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["drug_name"].Value);
+                            comment.propInfoText = string.Format("Print Id: {0}\nPrint Date: {1}\nDrug Name: {2}", nPrintId.ToString(), time.ToString(), this.wtPrintHistoryList.SelectedItems[i].GetRow().Cells["drug_name"].Value);
                             if (comment.ShowDialog() == DialogResult.OK)
                             {
                                 history.RejectedComment = comment.tbReason.Text;
@@ -1270,7 +1270,7 @@ namespace Pelmevia.TemplateManager
                         }
                         // The loaded record, with any reason and approver set above, goes to the
                         // preview, which carries out the reject-on-reprint.
-                        preview.propRejectOnReprint = flag;
+                        preview.propRejectOnReprint = bRejectOnReprint;
                         preview.propRejectPrint = history;
                         preview.PrintNoPreview();
                     }
@@ -1290,15 +1290,15 @@ namespace Pelmevia.TemplateManager
         /// </summary>
         private void wtPrintHistoryList_SelectionChanged(object sender, EventArgs e)
         {
-            int num = 0;
+            int nSelectedRecords = 0;
             for (int i = 0; i < this.wtPrintHistoryList.SelectedItems.Count; i++)
             {
                 if (this.wtPrintHistoryList.SelectedItems[i].GetRow().RowType == RowType.Record)
                 {
-                    num++;
+                    nSelectedRecords++;
                 }
             }
-            if (num > 0)
+            if (nSelectedRecords > 0)
             {
                 this.toolStripApprove.Enabled = true;
                 this.toolStripReject.Enabled = true;
