@@ -410,8 +410,8 @@ namespace Pelmevia.TemplateManager
 
                         case "flag":
                             oNode.bFlag = false;
-                            string bPrint = oRow.GetValueAsString(sColumn, n);
-                            if (bPrint.CompareTo("T") == 0)
+                            string sFlag = oRow.GetValueAsString(sColumn, n);
+                            if (sFlag.CompareTo("T") == 0)
                                 oNode.bFlag = true;
                             break;
 
@@ -429,8 +429,8 @@ namespace Pelmevia.TemplateManager
 
                         case "admin":
                             oNode.bAdmin = false;
-                            string Admin = oRow.GetValueAsString(sColumn, n);
-                            if (Admin.CompareTo("T") == 0)
+                            string sAdmin = oRow.GetValueAsString(sColumn, n);
+                            if (sAdmin.CompareTo("T") == 0)
                                 oNode.bAdmin = true;
                             break;
 
@@ -514,12 +514,12 @@ namespace Pelmevia.TemplateManager
                 {
                     RadioButton1.Visible = true;
                     RadioButton2.Visible = true;
-                    string s = theNode.sValue;
-                    int x = s.IndexOf(",");
-                    string xx = s.Substring(0, x);
-                    string xy = s.Substring(x + 1, s.Length - x - 1);
-                    RadioButton1.Text = xx;
-                    RadioButton2.Text = xy;
+                    string sChoices = theNode.sValue;
+                    int nComma = sChoices.IndexOf(",");
+                    string sFirst = sChoices.Substring(0, nComma);
+                    string sSecond = sChoices.Substring(nComma + 1, sChoices.Length - nComma - 1);
+                    RadioButton1.Text = sFirst;
+                    RadioButton2.Text = sSecond;
                     if (theNode.bFlag)
                         RadioButton1.Checked = true;
                     else

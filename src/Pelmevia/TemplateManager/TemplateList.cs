@@ -799,9 +799,9 @@ namespace Pelmevia.TemplateManager
                 // The grid starts sorted by template_name ascending. A restored layout that has
                 // its own sort replaces this. If template_name is missing, the lookup throws and
                 // the catch closes the form.
-                GridEXColumn c1 = this.wtTemplateList.RootTable.Columns["template_name"];
-                GridEXSortKey sk_OfficeName = new GridEXSortKey(c1, Janus.Windows.GridEX.SortOrder.Ascending);
-                this.wtTemplateList.RootTable.SortKeys.Add(sk_OfficeName);
+                GridEXColumn column = this.wtTemplateList.RootTable.Columns["template_name"];
+                GridEXSortKey skByName = new GridEXSortKey(column, Janus.Windows.GridEX.SortOrder.Ascending);
+                this.wtTemplateList.RootTable.SortKeys.Add(skByName);
 
                 // The restore is followed by an immediate save, so a stored layout exists for this
                 // employee even on first use. That is the layout the reload methods save over
@@ -871,9 +871,9 @@ namespace Pelmevia.TemplateManager
                 this.wtDrugList.RootTable.SortKeys.Clear();
                 // Initial sort is drug_name ascending. If that column is missing, the lookup
                 // throws and the catch closes the form.
-                GridEXColumn c1 = this.wtDrugList.RootTable.Columns["drug_name"];
-                GridEXSortKey sk_OfficeName = new GridEXSortKey(c1, Janus.Windows.GridEX.SortOrder.Ascending);
-                this.wtDrugList.RootTable.SortKeys.Add(sk_OfficeName);
+                GridEXColumn column = this.wtDrugList.RootTable.Columns["drug_name"];
+                GridEXSortKey skByName = new GridEXSortKey(column, Janus.Windows.GridEX.SortOrder.Ascending);
+                this.wtDrugList.RootTable.SortKeys.Add(skByName);
 
                 // Restore, then save at once, so later ReloadDrugs calls always have a stored
                 // layout to write over.
@@ -1425,10 +1425,10 @@ namespace Pelmevia.TemplateManager
                             }
                         }
 
-                        int num1 = oldLayout.LastIndexOf(@"\");
-                        string saveOldLayout = oldLayout.Substring(num1 + 1, oldLayout.Length - num1 - 1);
-                        oldLayout = oldLayout.Substring(0, num1);
-                        oldLayout = oldLayout + @"\Layouts\"+saveOldLayout;
+                        int nLastSlash = oldLayout.LastIndexOf(@"\");
+                        string sLayoutFileName = oldLayout.Substring(nLastSlash + 1, oldLayout.Length - nLastSlash - 1);
+                        oldLayout = oldLayout.Substring(0, nLastSlash);
+                        oldLayout = oldLayout + @"\Layouts\"+sLayoutFileName;
 
                         // A missing layout image is only logged at debug level. The copy continues
                         // without it, and the layout viewer will have no image for that page or

@@ -25,10 +25,10 @@ namespace Pelmevia.TemplateManager
 
         /// <summary>
         /// Returns one row per template and detail pair whose template record_status equals
-        /// nActive, for example 1 for Active. The join is a where criterion comparing the two
+        /// nRecordStatus, for example 1 for Active. The join is a where criterion comparing the two
         /// template_id columns.
         /// </summary>
-        public static WtSqlResults FullSQLQuery(int nActive)
+        public static WtSqlResults FullSQLQuery(int nRecordStatus)
         {
             WtSqlSelect oSql = new WtSqlSelect();
             oSql.AddFromTable("templates");
@@ -64,7 +64,7 @@ namespace Pelmevia.TemplateManager
 
             oSql.AddSelectColumn("editable");
             oSql.AddWhereCriteria("templates.template_id", "=", "template_detail.template_id", false);
-            oSql.AddWhereCriteria("templates.record_status", "=", nActive);
+            oSql.AddWhereCriteria("templates.record_status", "=", nRecordStatus);
             WtSqlResults oResult = oSql.ExecuteSql();
             return oResult;
         }
@@ -77,15 +77,15 @@ namespace Pelmevia.TemplateManager
         {
             int nDrugId = 0;
             //Get back drug_id for template id.
-            WtSqlSelect oSqlFillination = new WtSqlSelect();
-            oSqlFillination.AddFromTable("template_label");
-            oSqlFillination.AddSelectColumn("drug_id");
-            oSqlFillination.AddWhereCriteria("template_id", "=", nTemplateId);
-            oSqlFillination.AddWhereCriteria("editable", "=", "F", true);
-            WtSqlResults oResultFill = oSqlFillination.ExecuteSql();
-            if (oResultFill.GetRowCount() > 0)
+            WtSqlSelect oSql = new WtSqlSelect();
+            oSql.AddFromTable("template_label");
+            oSql.AddSelectColumn("drug_id");
+            oSql.AddWhereCriteria("template_id", "=", nTemplateId);
+            oSql.AddWhereCriteria("editable", "=", "F", true);
+            WtSqlResults oResult = oSql.ExecuteSql();
+            if (oResult.GetRowCount() > 0)
             {
-                nDrugId = oResultFill.GetValueAsInt("drug_id", 0);
+                nDrugId = oResult.GetValueAsInt("drug_id", 0);
             }
             return nDrugId;
         }
