@@ -132,7 +132,7 @@ namespace Pelmevia.Utility
 		{
 			WtException e = (WtException)excp;
 			int iErrorNumber = e.GetErrorNumber();
-			if(iErrorNumber == 1002)
+			if(iErrorNumber == WtDbException.DatabaseErrorNumber)
 			{
 				if(e.GetOriginalException() != null)
 				{
@@ -188,13 +188,13 @@ namespace Pelmevia.Utility
       decimal dMinimum = ((NumericUpDown)sender).Minimum;
 
       //remove() the exra digits
-      int strIsDelimMissing = strText.IndexOf(strDecSep);
+      int nDecSepIndex = strText.IndexOf(strDecSep);
       // Example with "." as separator and DecimalPlaces 2: in "12.345" the separator is at index
       // 2, so 6 - 3 = 3 digits follow it. Since 3 > 2, focus moves to the control and one
       // Backspace is queued. A separator at index 0 is handled by the next step instead.
-      if (strIsDelimMissing > 0)
+      if (nDecSepIndex > 0)
       {
-        int i = strText.Length - (strIsDelimMissing+1);
+        int i = strText.Length - (nDecSepIndex+1);
         if (i > nDecimalPlaces)
         {
           s.Focus();
@@ -256,12 +256,8 @@ namespace Pelmevia.Utility
   /// </summary>
   public static char DetermineCultureSeparator()
   {
-    NumberFormatInfo nfi = new CultureInfo("en-US", false).NumberFormat;
-    nfi = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat;
-    string strDefaultSeparator = nfi.NumberDecimalSeparator;
-    char cDefaultDecimalSeparator = strDefaultSeparator[0];
-
-    return cDefaultDecimalSeparator;
+    NumberFormatInfo nfi = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat;
+    return nfi.NumberDecimalSeparator[0];
 
   }
 
