@@ -487,7 +487,7 @@ namespace Pelmevia.TemplateManager
 		private void EnableDisableUI()
 		{
 			bool bCanApplyChanges = Members.HasPrivilege(Members.AppSecurityRights.Admin);
-			toolOptions.Enabled   = (bool)(bCanApplyChanges || Members.HasPrivilege(Members.AppSecurityRights.Admin));
+			toolOptions.Enabled   = bCanApplyChanges || Members.HasPrivilege(Members.AppSecurityRights.Admin);
 			toolUsers.Enabled = Members.HasPrivilege(Members.AppSecurityRights.Security);
 			toolStripReports.Enabled = Members.HasPrivilege(Members.AppSecurityRights.Reports);
 			toolStripNDC.Enabled = Members.HasPrivilege(Members.AppSecurityRights.SearchNDC);
@@ -497,7 +497,7 @@ namespace Pelmevia.TemplateManager
 
 			approveToolStripMenuItem.Enabled = Members.HasPrivilege(Members.AppSecurityRights.Approval);
 
-			optionsToolStripMenuItem.Enabled = (bool)(bCanApplyChanges || Members.HasPrivilege(Members.AppSecurityRights.Admin));
+			optionsToolStripMenuItem.Enabled = bCanApplyChanges || Members.HasPrivilege(Members.AppSecurityRights.Admin);
 
 		}
 
@@ -603,10 +603,10 @@ namespace Pelmevia.TemplateManager
 
 						sAppData = sAppData.Substring(0, sAppData.Length-7);
 
-						DirectoryInfo dInfo1 = new DirectoryInfo(sAppData);
-						DirectorySecurity remoteSecurity1 = dInfo1.GetAccessControl();
-						remoteSecurity1.AddAccessRule(new FileSystemAccessRule("Everyone",FileSystemRights.FullControl,AccessControlType.Allow));      // Also available for Directory
-						dInfo1.SetAccessControl(remoteSecurity1);
+						DirectoryInfo diAppData = new DirectoryInfo(sAppData);
+						DirectorySecurity dsAppData = diAppData.GetAccessControl();
+						dsAppData.AddAccessRule(new FileSystemAccessRule("Everyone",FileSystemRights.FullControl,AccessControlType.Allow));      // Also available for Directory
+						diAppData.SetAccessControl(dsAppData);
 					}
 					catch(Exception ex)
 					{
@@ -637,10 +637,10 @@ namespace Pelmevia.TemplateManager
 
 					try
 					{
-						DirectoryInfo dInfo = new DirectoryInfo(sLogPath);
-						DirectorySecurity remoteSecurity = dInfo.GetAccessControl();
-						remoteSecurity.AddAccessRule(new FileSystemAccessRule("Everyone",FileSystemRights.FullControl,AccessControlType.Allow));      // Also available for Directory
-						dInfo.SetAccessControl(remoteSecurity);
+						DirectoryInfo diLogPath = new DirectoryInfo(sLogPath);
+						DirectorySecurity dsLogPath = diLogPath.GetAccessControl();
+						dsLogPath.AddAccessRule(new FileSystemAccessRule("Everyone",FileSystemRights.FullControl,AccessControlType.Allow));      // Also available for Directory
+						diLogPath.SetAccessControl(dsLogPath);
 					}
 					catch(Exception ex)
 					{
@@ -688,7 +688,7 @@ namespace Pelmevia.TemplateManager
 					PelmeviaRegistry.BaseProductKey = @"SOFTWARE\Pelmevia Technologies\PelmeviaLabeler db Tracker\"; 
 
 					PelmeviaLogger.Log(WtLogLevel.force, "***********************************");
-					PelmeviaLogger.LogLevel = PelmeviaRegistry.GetRegistryValueAsInt("Options", "LogLevel", 3);
+					PelmeviaLogger.LogLevel = PelmeviaRegistry.GetRegistryValueAsInt("Options", "LogLevel", (int)WtLogLevel.error);
 					PelmeviaLogger.Log(WtLogLevel.error, "Log Check: Log Level Error 3");
 					PelmeviaLogger.Log(WtLogLevel.fatal, "Log Check: Log Level Fatal 3");
 					PelmeviaLogger.Log(WtLogLevel.force, "Log Check: Log Level Force 3");
