@@ -494,7 +494,7 @@ namespace Pelmevia.TemplateManager
                 // Also leaves out the row whose user_id is 0 and limits the list to the company
                 // held in Members.CompanyID.
                 SqlSel.AddWhereCriteria("user_id", "!=", 0);
-                SqlSel.AddWhereCriteria("company_id", "=", (int)Members.CompanyID);
+                SqlSel.AddWhereCriteria("company_id", "=", Members.CompanyID);
                 // Sorting by last and then first name fixes the node order that the fallbacks to
                 // Nodes[0] rely on.
                 SqlSel.SetOrderBy("last_name, first_name");

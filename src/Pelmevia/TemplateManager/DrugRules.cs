@@ -23,9 +23,8 @@ namespace Pelmevia.TemplateManager
     {
         
         /// <summary>
-        /// Values are stored as the record_status integer. SetStatus writes the cast value and
-        /// GetDrugsByStatus filters on the literals 1, 2 and 3, so renumbering the enum would make
-        /// the two disagree.
+        /// Values are stored as the record_status integer: SetStatus writes the cast value and
+        /// GetDrugsByStatus filters on it.
         /// </summary>
         public enum eStatus { All = 0, Active = 1, Inactive = 2, Archived = 3 };
         /// <summary>
@@ -553,21 +552,20 @@ namespace Pelmevia.TemplateManager
             switch (oStatus)
             {
                 case eStatus.Active:
-                    sqlSelect.AddWhereCriteria("templates.record_status", "=", 1);
+                    sqlSelect.AddWhereCriteria("templates.record_status", "=", (int)eStatus.Active);
                     break;
                 case eStatus.Archived:
-                    sqlSelect.AddWhereCriteria("templates.record_status", "=", 3);
+                    sqlSelect.AddWhereCriteria("templates.record_status", "=", (int)eStatus.Archived);
                     break;
                 case eStatus.Inactive:
-                    sqlSelect.AddWhereCriteria("templates.record_status", "=", 2);
+                    sqlSelect.AddWhereCriteria("templates.record_status", "=", (int)eStatus.Inactive);
                     break;
                 case eStatus.All:
                 default:
                     break;
             }
  
-            WtSqlResults sqlResults = sqlSelect.ExecuteSql();
-            return sqlResults;
+            return sqlSelect.ExecuteSql();
         }
 
         /// <summary>

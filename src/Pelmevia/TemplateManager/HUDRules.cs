@@ -266,7 +266,7 @@ namespace Pelmevia.TemplateManager
 
             for (iCnt = 0; iCnt < alerts.Length; iCnt++)
             {
-                hudstr.AppendLine(GetParagraphHeader((int) alerts[iCnt].Priority, alerts[iCnt].Title));
+                hudstr.AppendLine(GetParagraphHeader(alerts[iCnt].Priority, alerts[iCnt].Title));
                 hudstr.AppendLine(GetParagraphNormalText(alerts[iCnt].Description));
                 // Items posted with an empty action get a header and text but no button.
                 if (!alerts[iCnt].Action.Equals(string.Empty))
@@ -287,7 +287,7 @@ namespace Pelmevia.TemplateManager
 
             // One shared header with priority 3 styling comes before all System Notes, which are
             // then listed as body text only.
-            hudstr.AppendLine(GetParagraphHeader(3, "System Notes"));
+            hudstr.AppendLine(GetParagraphHeader((int)HUDPriorities.InfoAction, "System Notes"));
 
             for (iCnt = 0; iCnt < mystuff.Length; iCnt++)
             {

@@ -551,8 +551,8 @@ namespace Pelmevia.TemplateManager {
 			}
 			if (m_dbTemplateLabel.Custom2Locked && m_dbTemplateLabel.Custom2Name=="Logged In User Name") {
 				// The name is "Last, First" when both parts are present and only the last name
-				// otherwise; a user whose id equals the value tested here is shown as Admin.
-				if (m_dbUser != null && m_dbUser.UserId != 999999999) {
+				// otherwise; the super user is shown as Admin.
+				if (m_dbUser != null && m_dbUser.UserId != Pelmevia.Security.WtSecurity.m_SuperUserId) {
 					String sName = m_dbUser.LastName;
 					if (sName.Length>0 && m_dbUser.FirstName.Length>0) {
 						sName = sName + ", " + m_dbUser.FirstName;
