@@ -612,8 +612,7 @@ namespace Pelmevia.TemplateManager
         /// </summary>
         private void RefreshVisibleUI( int param )
         {
-            int i = param; 
-            switch ( i )
+            switch ( param )
             {
                 case (int) WtReportParameters.ParameterTypes.Department:
                     groupBoxCriteria.Visible = true;

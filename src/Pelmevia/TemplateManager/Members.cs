@@ -256,10 +256,9 @@ namespace Pelmevia.TemplateManager
             bool retVal = false;
             try
             {
-                AppSecurityRights temp = rights;
                 string privilege = string.Empty;
 
-                switch (temp)
+                switch (rights)
                 {
                     case AppSecurityRights.Admin:
                         privilege = "admin";

@@ -190,8 +190,7 @@ namespace Pelmevia.TemplateManager
                     // The file path, printer and temp id are read from DrugRules only after its
                     // Print has succeeded. The temp id goes to the control as the value of the
                     // temp_print_id key.
-                    String strReport = WtLabeler.GetLabelFilePath(DrugRules.m_sLabelFile);
-                    String Report = strReport;
+                    String Report = WtLabeler.GetLabelFilePath(DrugRules.m_sLabelFile);
                     String Printer = DrugRules.m_sPrinter;
                     String Key1 = "temp_print_id";
                     String Value1 = DrugRules.m_sTempId;

@@ -225,12 +225,11 @@ namespace Pelmevia.TemplateManager
 
             Text = ProgressTitle;
             btnCancel.Text = "&Cancel";
-            double dumTotal = ProgressMax;
 
             // Example: ProgressMax 250 gives m_dStep 2.5, so ProgressStart 10 starts the bar at 4.
             // ProgressMax 0 or below gives a step of at most 0, which the check turns into
             // position 0 instead of a division.
-            m_dStep = dumTotal / 100;
+            m_dStep = ProgressMax / 100.0;
             ProgressValue = ProgressStart;
             if (m_dStep > 0)
             {

@@ -131,8 +131,7 @@ namespace Pelmevia.TemplateManager
 
             Statement.SetOrderBy("PROPRIETARYNAME");
             // replace " and " with " or ", then restore " and " inside the search value
-            WtSqlResults Results = WtDbConnectionMgr.ExecuteSql(Statement.ToSqlString().Replace(" and "," or ").Replace(sAndMarker, " and "));
-            return Results;
+            return WtDbConnectionMgr.ExecuteSql(Statement.ToSqlString().Replace(" and "," or ").Replace(sAndMarker, " and "));
         }
 
         /// <summary>
@@ -166,8 +165,7 @@ namespace Pelmevia.TemplateManager
             Statement.AddWhereCriteria("application_data.record_status", "=", 1);
 
             Statement.SetOrderBy("listings.trade_name");
-            WtSqlResults Results = Statement.ExecuteSql();
-            return Results; 
+            return Statement.ExecuteSql();
         }
 
         public static WtSqlResults GetNDCByLabelerCodeAndProductCode(String sLabelerCode, String sProductCode,
@@ -205,8 +203,7 @@ namespace Pelmevia.TemplateManager
             Statement.AddWhereCriteria("packages.record_status", "=", 1);
 
             Statement.SetOrderBy("packages.package_type");
-            WtSqlResults Results = Statement.ExecuteSql();
-            return Results;
+            return Statement.ExecuteSql();
         }
 
         public static WtSqlResults GetNDCMfg(string sMfgName, bool bIncludes)
@@ -241,8 +238,7 @@ namespace Pelmevia.TemplateManager
                 Statement.AddWhereCriteria("firms.firm_name LIKE '" + sSafeMfgName + "%'");
             }           
         
-            WtSqlResults Results = Statement.ExecuteSql();
-            return Results;
+            return Statement.ExecuteSql();
         }
     }
 }

@@ -65,8 +65,7 @@ namespace Pelmevia.TemplateManager
             oSql.AddSelectColumn("editable");
             oSql.AddWhereCriteria("templates.template_id", "=", "template_detail.template_id", false);
             oSql.AddWhereCriteria("templates.record_status", "=", nRecordStatus);
-            WtSqlResults oResult = oSql.ExecuteSql();
-            return oResult;
+            return oSql.ExecuteSql();
         }
 
         /// <summary>
