@@ -504,14 +504,13 @@ namespace Pelmevia.TemplateManager
                                     }
                                 }
 
+                                WtDbConnectionMgr.ConnectionString = sOriginalConnection;
                                 if (bConnected)
                                 {
-                                    WtDbConnectionMgr.ConnectionString = sOriginalConnection;
                                     MessageBox.Show("Restore Succeeded", "Restore");
                                 }
                                 else
                                 {
-                                    WtDbConnectionMgr.ConnectionString = sOriginalConnection;
                                     bResult = false;
                                     MessageBox.Show(RestoreFailedMessage, "Restore");
                                 }
