@@ -400,6 +400,8 @@ namespace Pelmevia.Tests
 			Assert.Equal(oSnapshot.PrintId, oHistory.PrintId);
 			Assert.Equal(sLot, oSnapshot.Lot);
 			Assert.Equal(dtExp, oSnapshot.ExpDate.Date);
+			// The clerk's id padded to ten digits, then the date and time as yyyyMMddHHmmss.
+			Assert.Matches("^" + m_oClerk.UserId.ToString("D10") + @"\d{14}$", DrugRules.m_sTempId);
 			WtPrintTemp[] aoTemps = Temps(DrugRules.m_sTempId);
 			Assert.Equal(new[] { "SN-100-X", "SN-101-X", "SN-102-X" }, aoTemps.Select(t => t.Custom1));
 			Assert.All(aoTemps, t => Assert.Equal(sLot, t.Lot));
@@ -608,6 +610,29 @@ namespace Pelmevia.Tests
 			Assert.Equal(new[] { true, false, true }, abListed);
 			Assert.Equal(DateTime.Today.AddDays(1).ToShortDateString(), PelmeviaRegistry.GetCurrentUserRegistryValueAsString("Options", "Approve Filter Start", ""));
 			Assert.Equal(DateTime.Today.ToShortDateString(), PelmeviaRegistry.GetCurrentUserRegistryValueAsString("Options", "Approve Filter End", ""));
+		}
+
+		[Fact]
+		public void AStoredRangeThatNoLongerReadsAsDatesOpensPrintHistoryOnTheLastSevenDays()
+		{
+			PelmeviaRegistry.SetCurrentUserRegistryValue("Options", "Approve Filter Start", "31.12.2026");
+			PelmeviaRegistry.SetCurrentUserRegistryValue("Options", "Approve Filter End", "31.12.2026");
+			List<DateTime> adtRange = new List<DateTime>();
+			Drive(() =>
+			{
+				using (PrintHistory oHistory = new PrintHistory(PrintHistory.eShow.History))
+				{
+					oHistory.ShowDialog();
+				}
+			}, oForm =>
+			{
+				adtRange.Add(Field<DateTimePicker>(oForm, "dtFrom").Value.Date);
+				adtRange.Add(Field<DateTimePicker>(oForm, "dtTo").Value.Date);
+				oForm.Close();
+				return true;
+			});
+
+			Assert.Equal(new[] { DateTime.Today.AddDays(-7), DateTime.Today }, adtRange);
 		}
 
 		[Fact]

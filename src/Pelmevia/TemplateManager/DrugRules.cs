@@ -171,12 +171,12 @@ namespace Pelmevia.TemplateManager
                     sEmpId = "0" + sEmpId;
                 }
 
-                // Date and time parts are appended without padding, so the id's length varies.
-                // Every temp row of this job carries this id, and it is also published in
-                // m_sTempId.
+                // Date and time parts are appended zero-padded (yyyyMMdd, then HHmmss), so two
+                // jobs' ids differ whenever their dates or times do. Every temp row of this job
+                // carries this id, and it is also published in m_sTempId.
                 string sTempId = sEmpId + 
-                    DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day;
-                sTempId += DateTime.Now.Hour.ToString() + DateTime.Now.Minute + DateTime.Now.Second;
+                    DateTime.Now.ToString("yyyyMMdd");
+                sTempId += DateTime.Now.ToString("HHmmss");
 
                 // create new printtemp record
                 WtPrintTemp dbPrintTemp = new WtPrintTemp();

@@ -989,8 +989,12 @@ namespace Pelmevia.TemplateManager
             string strEnd = PelmeviaRegistry.GetCurrentUserRegistryValueAsString("Options", "Approve Filter End", DateTime.Today.ToShortDateString());
             DateTime dtStart = DateTime.Today.AddDays(-7.0);
             DateTime dtEnd = DateTime.Today;
-            DateTime.TryParse(strStart, out dtStart);
-            DateTime.TryParse(strEnd, out dtEnd);
+            // A stored date that no longer parses, after a change of the regional date format for
+            // example, keeps its default.
+            if (!DateTime.TryParse(strStart, out dtStart))
+                dtStart = DateTime.Today.AddDays(-7.0);
+            if (!DateTime.TryParse(strEnd, out dtEnd))
+                dtEnd = DateTime.Today;
             this.dtFrom.Value = dtStart;
             this.dtTo.Value = dtEnd;
             // The end date is moved forward to today when the stored end is earlier. Example: a
