@@ -14,6 +14,7 @@ using Pelmevia.DataAccess;
 using Pelmevia.Generated;
 using Pelmevia.Security;
 using Pelmevia.TemplateManager;
+using Pelmevia.Utility;
 using Xunit;
 using static Pelmevia.Tests.Fields;
 
@@ -246,6 +247,7 @@ namespace Pelmevia.Tests
 			Members.EmployeeSecurity = new WtSecurity(WtSecurity.m_SuperUserId);
 			List<string> asShown = new List<string>();
 			List<int> anHolders = new List<int>();
+			bool bEditsKept = false;
 			try
 			{
 				int nDone = Run("toolUsers_Click",
@@ -266,15 +268,24 @@ namespace Pelmevia.Tests
 						WriteOption("100", true, oLogin.OptionValue);
 						Click(d, "toolStripButtonOK");
 					}),
-					Message(asShown, DialogResult.OK));
+					Message(asShown, DialogResult.OK),
+					On<DialogSecurity>(d =>
+					{
+						// The dialog stays open with the edits, for the user to review.
+						UserNode oNode = SelectUser(d, oUser.UserId);
+						int nReports = Field<ArrayList>(d, "m_alPrivileges").Cast<WtSecurityPrivileges>().ToList().FindIndex(p => p.SecurityCode == "reports");
+						bEditsKept = !oNode.IsPrivilegeChecked(nReports);
+						Click(d, "toolStripButtonCancel");
+					}));
 
-				Assert.Equal(2, nDone);
+				Assert.Equal(3, nDone);
 			}
 			finally
 			{
 				WriteOption("100", oLogin.Flag, oLogin.OptionValue);
 			}
 
+			Assert.True(bEditsKept);
 			Assert.Contains(oUser.UserId, anHolders);
 			Assert.Single(asShown);
 			Assert.StartsWith("Note: No changes have been saved.", asShown[0]);
@@ -416,6 +427,44 @@ namespace Pelmevia.Tests
 		}
 
 		[Fact]
+		public void ADeactivationIsStillSavedWhenAnotherUserIsCopiedBeforeOK()
+		{
+			WtUsers oUser = AddUser("reports");
+			WtUsers oSource = AddUser("edit_drug");
+			Members.EmployeeSecurity = new WtSecurity(WtSecurity.m_SuperUserId);
+			string sLogon = Database.UniqueName("copy-");
+			List<string> asShown = new List<string>();
+
+			int nDone = Run("toolUsers_Click",
+				On<DialogSecurity>(d =>
+				{
+					SelectUser(d, oUser.UserId);
+					Click(d, "toolStripButtonDeleteUser");
+				}),
+				Message(asShown, DialogResult.Yes),
+				On<DialogSecurity>(d =>
+				{
+					SelectUser(d, oSource.UserId);
+					Click(d, "toolStripButtonCopyUser");
+				}),
+				On<DialogUser>(u =>
+				{
+					Fill(u, "Cora", "Copied", sLogon, "pw-3");
+					Click(u, "toolStripSave");
+				}),
+				On<DialogSecurity>(d => Click(d, "toolStripButtonOK")));
+
+			WtUsers oCopy = ReadUser("user_logon", sLogon);
+			if (oCopy != null)
+			{
+				m_anUsers.Add(oCopy.UserId);
+			}
+			Assert.Equal(5, nDone);
+			Assert.Equal((int)WtDbConst.RecordStatus.DELETED, ReadUser("user_id", oUser.UserId).RecordStatus);
+			Assert.Empty(Privileges(oUser.UserId));
+		}
+
+		[Fact]
 		public void DeactivateIsRefusedWithoutAdminAndForTheLoggedInUser()
 		{
 			WtUsers oClerk = AddUser("reports");
@@ -489,6 +538,65 @@ namespace Pelmevia.Tests
 				{
 					WriteOption(oOld.Code, oOld.Flag, oOld.OptionValue);
 				}
+			}
+		}
+
+		[Fact]
+		public void APasswordOptionNeverSelectedIsSavedOnOKAsItWasStored()
+		{
+			string sCode = "pw" + DateTime.Now.Ticks % 100000000;
+			WtAppOption oOption = new WtAppOption();
+			oOption.Code = sCode;
+			oOption.Type = "password";
+			oOption.Name = "Mail Password";
+			oOption.OptionValue = PelmeviaCrypt.Encrypt("pw-opt");
+			oOption.OptionSection = "Administration";
+			oOption.RecordStatus = 1;
+			oOption.CompanyId = 1;
+			oOption.MaxLength = 20;
+			oOption.Insert();
+			try
+			{
+				int nDone = Run("toolOptions_Click", On<DialogOptions>(o => Click(o, "toolStripButtonOK")));
+
+				Assert.Equal(1, nDone);
+				Assert.Equal("pw-opt", PelmeviaCrypt.Decrypt(Database.Option(sCode).OptionValue));
+			}
+			finally
+			{
+				Database.Delete("app_options", "code", sCode);
+			}
+		}
+
+		[Fact]
+		public void OKWhileTheDatabaseCannotBeReachedKeepsTheOptionsOpen()
+		{
+			string sConnection = WtDbConnectionMgr.ConnectionString;
+			Exception oUnhandled = null;
+			try
+			{
+				int nDone = Run("toolOptions_Click",
+					On<DialogOptions>(o =>
+					{
+						WtDbConnectionMgr.ConnectionString = "Data Source=127.0.0.1,1;Connect Timeout=2";
+						try
+						{
+							Click(o, "toolStripButtonOK");
+						}
+						catch (Exception ex)
+						{
+							oUnhandled = ex;
+						}
+						WtDbConnectionMgr.ConnectionString = sConnection;
+					}),
+					On<DialogOptions>(o => Click(o, "toolStripButtonCancel")));
+
+				Assert.Equal(2, nDone);
+				Assert.Null(oUnhandled);
+			}
+			finally
+			{
+				WtDbConnectionMgr.ConnectionString = sConnection;
 			}
 		}
 

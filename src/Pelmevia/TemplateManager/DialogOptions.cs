@@ -439,6 +439,9 @@ namespace Pelmevia.TemplateManager
                             break;
                     }
                 }
+                // A password is held in plain text while the dialog is open; HandleOK encrypts it.
+                if (oNode.sType == "password")
+                    oNode.sValue = PelmeviaCrypt.Decrypt(oNode.sValue);
                 WtSecurity oSecur = Members.EmployeeSecurity;
                 oSecur.HasPrivilege("admin");
 
@@ -500,7 +503,7 @@ namespace Pelmevia.TemplateManager
                 else if (theNode.sType.CompareTo("password") == 0)
                 {
                     Password.Visible = true;
-                    Password.Text = PelmeviaCrypt.Decrypt(theNode.sValue);
+                    Password.Text = theNode.sValue;
                     ValueToolTip.SetToolTip(Password, theNode.sToolTip);
                 }
                 else if (theNode.sType.CompareTo("bool") == 0)
@@ -663,7 +666,8 @@ namespace Pelmevia.TemplateManager
 		    }
 		    catch(Exception ex)
 		    {
-                oTran.Rollback();
+                if (oTran != null)
+                    oTran.Rollback();
                 PelmeviaLogger.Log(WtLogLevel.Error, ex.Message);
 			    return; 
 		    }

@@ -869,9 +869,10 @@ namespace Pelmevia.TemplateManager
         }
 
         /// <summary>
-        /// Keeps references to whole nodes keyed by user ID; only their flag tables are read back
-        /// later, so the old nodes need not stay in the tree. A second node with the same user ID
-        /// would make Add throw, which is reported and ends the snapshot at that point.
+        /// Keeps references to whole nodes keyed by user ID; only their flag tables and edited user
+        /// records are read back later, so the old nodes need not stay in the tree. A second node
+        /// with the same user ID would make Add throw, which is reported and ends the snapshot at
+        /// that point.
         /// </summary>
         private void SaveDirtyNodes()
         {
@@ -895,8 +896,9 @@ namespace Pelmevia.TemplateManager
 
         /// <summary>
         /// Moves each saved flag table onto the freshly loaded node with the same user ID, so ticks
-        /// survive the reload. The table is assigned by reference, not copied, and only privileges
-        /// carry over; the user record fields come from the reload.
+        /// survive the reload. The table is assigned by reference, not copied. A user record with
+        /// unsaved edits, such as a deactivation, carries over with its node text; the other user
+        /// record fields come from the reload.
         /// </summary>
         private void RestoreDirtyNodes()
         {
@@ -906,7 +908,13 @@ namespace Pelmevia.TemplateManager
                 {
                     if (m_htDirtyNodes.ContainsKey(Node.m_Security.GetUserID()))
                     {
-                        Node.m_htPrivileges = ((UserNode)m_htDirtyNodes[Node.m_Security.GetUserID()]).m_htPrivileges;
+                        UserNode SavedNode = (UserNode)m_htDirtyNodes[Node.m_Security.GetUserID()];
+                        Node.m_htPrivileges = SavedNode.m_htPrivileges;
+                        if (SavedNode.m_User.IsDirty())
+                        {
+                            Node.m_User = SavedNode.m_User;
+                            Node.Text = SavedNode.Text;
+                        }
                     }
                 }
             }
@@ -1202,9 +1210,10 @@ namespace Pelmevia.TemplateManager
                             "No changes have been saved, because this change would lock out all users from using the Manage Users dialog. " +
                             "Review security options and grant at least one user the Security privilege.", 
                             this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-                        // After the rollback the code still falls through to close with OK, so
-                        // every edit made in the dialog is discarded.
+                        // After the rollback the dialog stays open with every edit in place, so
+                        // the user can review and fix them, or cancel.
                         Trans.Rollback();
+                        return;
                     }
                     else
                     {
