@@ -1,4 +1,6 @@
+using System;
 using System.Data.SqlClient;
+using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
 
@@ -61,9 +63,16 @@ namespace Pelmevia.TemplateManager
             Process.Start("IExplore", s);
         }
 
+        /// <summary>
+        /// Runs a program that lies inside the program's own folder, such as a downloaded installer
+        /// under Database; any other program is refused.
+        /// </summary>
         public void OnRunApp(string sApp, string args)
         {
-            Process.Start(sApp, args);
+            string sPath = Path.GetFullPath(Path.Combine(Application.StartupPath, sApp));
+            if (!sPath.StartsWith(Path.GetFullPath(Application.StartupPath) + Path.DirectorySeparatorChar))
+                throw new UnauthorizedAccessException(sApp + " is not inside the program's folder.");
+            Process.Start(sPath, args);
         }
     }
 }
