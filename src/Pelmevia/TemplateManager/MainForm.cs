@@ -639,7 +639,8 @@ namespace Pelmevia.TemplateManager
 					{
 						DirectoryInfo diLogPath = new DirectoryInfo(sLogPath);
 						DirectorySecurity dsLogPath = diLogPath.GetAccessControl();
-						dsLogPath.AddAccessRule(new FileSystemAccessRule("Everyone",FileSystemRights.FullControl,AccessControlType.Allow));      // Also available for Directory
+						// The log folder is the user's own, so the rule is for this user alone.
+						dsLogPath.AddAccessRule(new FileSystemAccessRule(System.Security.Principal.WindowsIdentity.GetCurrent().Name,FileSystemRights.FullControl,AccessControlType.Allow));      // Also available for Directory
 						diLogPath.SetAccessControl(dsLogPath);
 					}
 					catch(Exception ex)

@@ -159,10 +159,10 @@ namespace Pelmevia.TemplateManager
                 {
                     System.IO.Directory.CreateDirectory(@LabelerDirectory);
                     DirectorySecurity sec = new DirectorySecurity();
-                    // ContainerInherit and ObjectInherit with InheritOnly make the Everyone rule
-                    // apply to subfolders and files created inside the new folder rather than to
-                    // the folder itself.
-                    FileSystemAccessRule accRule = new FileSystemAccessRule("Everyone", FileSystemRights.FullControl,
+                    // ContainerInherit and ObjectInherit with InheritOnly make the rule apply to
+                    // subfolders and files created inside the new folder rather than to the folder
+                    // itself. The folder is the user's own, so the rule is for this user alone.
+                    FileSystemAccessRule accRule = new FileSystemAccessRule(System.Security.Principal.WindowsIdentity.GetCurrent().Name, FileSystemRights.FullControl,
                                                     InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
                                                     PropagationFlags.InheritOnly, AccessControlType.Allow);
                     sec.SetAccessRule(accRule);
