@@ -99,15 +99,30 @@ namespace Pelmevia.Tests
 		}
 
 		[Fact]
-		public void ABackupIntoAMissingFolderFailsAndKeepsTheLastName()
+		public void ABackupIntoAMissingFolderFailsAndIsNeitherRecordedNorReportedAsMade()
 		{
 			SetOption("400", Path.Combine(m_sFolder, "missing"));
 			SetOption("401", "last.bkp");
+			WtGlobals oGlobals = Database.Globals();
+			oGlobals.LastUserBackup = DateTime.Today.AddDays(-3);
+			oGlobals.Update();
 
 			List<string> asShown = RunMenu("backupToolStripMenuItem_Click", new[] { "nightly" }, null);
 
 			Assert.Equal(new[] { "Backup: Backup Failed" }, asShown);
 			Assert.Equal("last.bkp", Database.Option("401").OptionValue);
+			Assert.Equal(DateTime.Today.AddDays(-3), Database.Globals().LastUserBackup);
+
+			// The daily backup into that folder fails too, and no success is posted.
+			WtAppOption oDaily = Database.Option("402");
+			oDaily.Flag = true;
+			oDaily.Update();
+			oGlobals.LastAutoBackup = DateTime.Today.AddDays(-1);
+			oGlobals.Update();
+			string sNotes = HudTests.UpdateHud();
+
+			Assert.Contains("Starting backup to: ", sNotes);
+			Assert.DoesNotContain("Success!", sNotes);
 		}
 
 		[Fact]

@@ -977,9 +977,8 @@ namespace Pelmevia.TemplateManager
 
 						HUDRules.PostMyStuff("Starting backup to: " + sPath);
 
-						PelmeviaMisc.BackupDatabase(Members.DatabaseName, sPath);
-
-						HUDRules.PostMyStuff("Success!. Daily backup stored at: " + sPath);
+						if (PelmeviaMisc.BackupDatabase(Members.DatabaseName, sPath))
+							HUDRules.PostMyStuff("Success!. Daily backup stored at: " + sPath);
 					}
 
 				}
@@ -1568,7 +1567,9 @@ namespace Pelmevia.TemplateManager
 				frmBK.ShowDialog();
 				frmBK.Dispose();
 
-				Members.UpdateGlobalsLastUserBackup(); //LastUserBackup DateTime 
+				// DialogBackup closes with OK only after a backup was made.
+				if (frmBK.DialogResult == DialogResult.OK)
+					Members.UpdateGlobalsLastUserBackup(); //LastUserBackup DateTime 
 			}
 			catch (Exception ex) 
 			{

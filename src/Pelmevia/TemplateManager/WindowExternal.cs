@@ -44,7 +44,8 @@ namespace Pelmevia.TemplateManager
             DialogBackup di = new DialogBackup(DialogBackup.DialogType.Backup);
             di.ShowDialog();
             di.Dispose();
-            Members.UpdateGlobalsLastUserBackup();
+            if (di.DialogResult == DialogResult.OK)
+                Members.UpdateGlobalsLastUserBackup();
         }
 
         public void OnApprove()
