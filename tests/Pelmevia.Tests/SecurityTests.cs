@@ -272,9 +272,8 @@ namespace Pelmevia.Tests
 					On<DialogSecurity>(d =>
 					{
 						// The dialog stays open with the edits, for the user to review.
-						UserNode oNode = SelectUser(d, oUser.UserId);
-						int nReports = Field<ArrayList>(d, "m_alPrivileges").Cast<WtSecurityPrivileges>().ToList().FindIndex(p => p.SecurityCode == "reports");
-						bEditsKept = !oNode.IsPrivilegeChecked(nReports);
+						SelectUser(d, oUser.UserId);
+						bEditsKept = !Field<CheckedListBox>(d, "PrivilegesListBox").CheckedItems.Cast<string>().Contains("View Reports");
 						Click(d, "toolStripButtonCancel");
 					}));
 
@@ -587,7 +586,6 @@ namespace Pelmevia.Tests
 						{
 							oUnhandled = ex;
 						}
-						WtDbConnectionMgr.ConnectionString = sConnection;
 					}),
 					On<DialogOptions>(o => Click(o, "toolStripButtonCancel")));
 

@@ -171,12 +171,11 @@ namespace Pelmevia.TemplateManager
                     sEmpId = "0" + sEmpId;
                 }
 
-                // Date and time parts are appended zero-padded (yyyyMMdd, then HHmmss), so two
+                // Date and time are appended zero-padded from one reading of the clock, so two
                 // jobs' ids differ whenever their dates or times do. Every temp row of this job
                 // carries this id, and it is also published in m_sTempId.
                 string sTempId = sEmpId + 
-                    DateTime.Now.ToString("yyyyMMdd");
-                sTempId += DateTime.Now.ToString("HHmmss");
+                    DateTime.Now.ToString("yyyyMMddHHmmss");
 
                 // create new printtemp record
                 WtPrintTemp dbPrintTemp = new WtPrintTemp();

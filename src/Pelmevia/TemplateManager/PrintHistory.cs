@@ -991,10 +991,11 @@ namespace Pelmevia.TemplateManager
             DateTime dtEnd = DateTime.Today;
             // A stored date that no longer parses, after a change of the regional date format for
             // example, keeps its default.
-            if (!DateTime.TryParse(strStart, out dtStart))
-                dtStart = DateTime.Today.AddDays(-7.0);
-            if (!DateTime.TryParse(strEnd, out dtEnd))
-                dtEnd = DateTime.Today;
+            DateTime dtStored;
+            if (DateTime.TryParse(strStart, out dtStored))
+                dtStart = dtStored;
+            if (DateTime.TryParse(strEnd, out dtStored))
+                dtEnd = dtStored;
             this.dtFrom.Value = dtStart;
             this.dtTo.Value = dtEnd;
             // The end date is moved forward to today when the stored end is earlier. Example: a
